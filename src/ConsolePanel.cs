@@ -1,0 +1,235 @@
+namespace NixManager
+{
+  using System;
+  using System.Windows.Forms;
+  using System.Threading;
+  using System.Net;
+  using System.Net.NetworkInformation;
+  using System.Text;
+
+  public class ConsolePanel
+  {
+    private mainForm parent;
+    private string selectedIP = "";
+    private TextBox textBox;
+    private string[] runServerList;
+    private int maxReadCount;
+    private volatile bool threadKill = false;
+
+    public ConsolePanel(mainForm form, TextBox rtf)
+    {
+      parent = form;
+      textBox = rtf;
+      maxReadCount = Defs.max_comm_read_count_console;
+    }
+    public void SetIP(string ipaddr)
+    {
+      selectedIP = ipaddr;
+      return;
+    }
+
+    public void KillThread(bool kill)
+    {
+      threadKill = kill;
+    }
+
+    public void Run()
+    {
+      int runCount = parent.serverListPanel.GetSelectedCount();
+      string command = parent.GetConsoleCommand().Text.Trim();
+      if (String.IsNullOrEmpty(command) || runCount == 0)
+        return;
+
+      ListView view = parent.serverListPanel.GetListView();
+      int listcount = 0;
+
+      if (view != null)
+      {
+        runServerList = new string[runCount];
+        for (int i = 0; i < parent.serverListPanel.GetListCount(); i++)
+        {
+          if (view.Items[i].Selected == true)
+          {
+            runServerList[listcount++] = view.Items[i].Text;
+          }
+        }
+      }
+
+      textBox.Clear();
+
+      KillThread(false);
+
+      Thread thread = new Thread(new ThreadStart(RunThread));
+      thread.Start();
+    }
+
+    public void RunThread()
+    {
+      try
+      {
+        TurnCircleOn(true);
+
+        for (int i = 0; i < runServerList.Length; i++)
+        {
+          ServerData data = parent.dataAccess.ReadServerConfig(runServerList[i]);
+          if (data != null)
+          {
+            textBox.AppendText("--- " + data.ip + " ---\r\n\r\n");
+
+            string result = "";
+            try
+            {
+              string runCommand = parent.GetConsoleCommand().Text.Trim();
+              ComExec comm = new ComExec(data.ip, Int32.Parse(data.port), data.username, data.password, data.protocol);
+              comm.Connect();
+              result = comm.RunCommand(runCommand, maxReadCount);
+              comm.Close();
+            }
+            catch
+            {
+            }
+
+            if (String.IsNullOrEmpty(result))
+              textBox.AppendText(Defs.msg_no_result + "\r\n\r\n");
+            else
+              textBox.AppendText(result + "\r\n\r\n");
+
+            if (threadKill == true)
+            {
+              TurnCircleOn(false);
+              runServerList = null;
+              return;
+            }
+          }
+        }
+        TurnCircleOn(false);
+        runServerList = null;
+      }
+      catch
+      {
+      }
+    }
+    private void TurnCircleOn(bool on)
+    {
+      parent.GetConsoleCircle().Visible = on;
+      parent.GetConsoleRun().Visible = !on;
+      parent.GetConsoleStop().Enabled = on;
+      parent.GetConsoleCommand().Enabled = !on;
+      parent.GetConsolePing().Enabled = !on;
+
+      if (on == false)
+      {
+        SetUI();
+      }
+    }
+    private void SetUI()
+    {
+      int selcount = parent.serverListPanel.GetSelectedCount();
+      if (selcount == 0)
+      {
+        parent.GetConsoleRun().Enabled = false;
+        parent.GetConsolePing().Enabled = false;
+        return;
+      }
+      parent.GetConsoleRun().Enabled = true;
+      parent.GetConsolePing().Enabled = true;
+    }
+    public void StopRunning()
+    {
+      TurnCircleOn(false);
+      KillThread(true);
+    }
+    public void Ping()
+    {
+      int runCount = parent.serverListPanel.GetSelectedCount();
+      if (runCount == 0)
+        return;
+
+      ListView view = parent.serverListPanel.GetListView();
+      int listcount = 0;
+
+      if (view != null)
+      {
+        runServerList = new string[runCount];
+        for (int i = 0; i < parent.serverListPanel.GetListCount(); i++)
+        {
+          if (view.Items[i].Selected == true)
+          {
+            runServerList[listcount++] = view.Items[i].Text;
+          }
+        }
+      }
+
+      textBox.Clear();
+
+      KillThread(false);
+
+      Thread thread = new Thread(new ThreadStart(PingThread));
+      thread.Start();
+    }
+    public void PingThread()
+    {
+      try
+      {
+        TurnCircleOn(true);
+
+        Ping ping = new Ping();
+        PingOptions pingoptions = new PingOptions();
+        pingoptions.DontFragment = true;
+        string data = "12345678901234567890123456789012";
+        byte[] buffer = Encoding.ASCII.GetBytes(data);
+        int timeout = Defs.ping_timeout_secs;
+        int alivecount = 0;
+        int deadcount = 0;
+        PingReply reply = null;
+        for (int i = 0; i < runServerList.Length; i++)
+        {
+          string outmsg = "";
+          IPAddress ipaddr = IPAddress.Parse(runServerList[i]);
+          if (ipaddr.ToString() != "0.0.0.0")
+          {
+            reply = ping.Send(runServerList[i], timeout, buffer, pingoptions);
+            if (reply.Status == IPStatus.Success)
+            {
+              outmsg = Defs.msg_pingalive;
+              alivecount++;
+            }
+            else
+            {
+              outmsg = Defs.msg_pingdead;
+              deadcount++;
+            }
+          }
+          else
+          {
+            outmsg = Defs.msg_pingdead;
+            deadcount++;
+          }
+          textBox.AppendText(runServerList[i] + ": " + outmsg + "\r\n");
+          if (threadKill == true)
+          {
+            TurnCircleOn(false);
+            runServerList = null;
+            return;
+          }
+        }
+        textBox.AppendText("\r\nAlive: " + alivecount + ", Dead: " + deadcount + "\r\n");
+        TurnCircleOn(false);
+        runServerList = null;
+      }
+      catch
+      {
+      }
+    }
+    public void OpenNewPanel()
+    {
+      string ipString = parent.GetConsoleIP();
+      if (String.IsNullOrEmpty(ipString))
+        return;
+
+      string contents = textBox.Text;
+      NewTextPanel newPanel = new NewTextPanel("Batch Console", ipString, contents, textBox.Font);
+      newPanel.Show();
+    }
+  }
+}
