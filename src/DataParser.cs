@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Management ;
 using Tamir.SharpSsh ;
-using Tamir.SharpSsh.jsch ;
 
 namespace NixManager
 {

@@ -1,0 +1,42 @@
+using System;
+using System.IO;
+using System.Reflection;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace NixManager.Tests
+{
+    /// <summary>
+    /// Points the program's data folder at a fresh temporary folder before the program reads it,
+    /// so no test touches the user's own data.
+    /// </summary>
+    public static class TestData
+    {
+        static TestData()
+        {
+            string home = Path.Combine(Path.GetTempPath(), "nixmanager-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(home);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", home);
+        }
+
+        public static string Folder(string name)
+        {
+            Type defs = typeof(mainForm).Assembly.GetType("NixManager.Defs");
+            return (string)defs.GetField(name, BindingFlags.Public | BindingFlags.Static).GetValue(null);
+        }
+
+        /// <summary>
+        /// Empties the server, system info and note folders.
+        /// </summary>
+        public static void Clear()
+        {
+            foreach (string folder in new[] { "serverFolder", "sysinfoFolder", "noteFolder" }) {
+                Directory.CreateDirectory(Folder(folder));
+                foreach (string file in Directory.GetFiles(Folder(folder))) {
+                    File.Delete(file);
+                }
+            }
+        }
+    }
+}
