@@ -409,6 +409,8 @@ namespace NixManager
             this.serverListSearchKeyword.MaxLength = 80;
             this.serverListSearchKeyword.Name = "serverListSearchKeyword";
             this.serverListSearchKeyword.Size = new System.Drawing.Size(120, 25);
+            // Mono sizes a tool strip text box to its text; the minimum keeps it usable when empty.
+            this.serverListSearchKeyword.TextBox.MinimumSize = new System.Drawing.Size(120, 0);
             this.serverListSearchKeyword.ToolTipText = "Find Keyword";
             this.serverListSearchKeyword.KeyDown += new System.Windows.Forms.KeyEventHandler(this.serverListSearchKeyword_KeyDown);
             // 
@@ -735,6 +737,7 @@ namespace NixManager
             this.consoleCommand.Font = new System.Drawing.Font("Tahoma", 8F);
             this.consoleCommand.Name = "consoleCommand";
             this.consoleCommand.Size = new System.Drawing.Size(150, 25);
+            this.consoleCommand.TextBox.MinimumSize = new System.Drawing.Size(150, 0);
             this.consoleCommand.KeyDown += new System.Windows.Forms.KeyEventHandler(this.consoleCommand_KeyDown);
             // 
             // consoleCircle
