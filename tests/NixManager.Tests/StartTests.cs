@@ -10,17 +10,10 @@ namespace NixManager.Tests
         [Fact]
         public void MainFormListsSavedServersAndPasswordsRoundTripThroughCipher()
         {
-            TestData.Clear();
-            Cipher cipher = new Cipher();
-            foreach (string ip in new[] { "127.0.0.2", "127.0.0.3" }) {
-                File.WriteAllText(TestData.Folder("serverFolder") + "\\" + ip + ".cfg",
-                    "ip=" + ip + "\nprotocol=ssh\nport=22\ntype=Linux\nusername=tester\npassword=" + cipher.Encrypt("pw-" + ip) + "\nhostname=host-" + ip);
-            }
-
-            using (mainForm form = new mainForm()) {
+            using (mainForm form = Ui.Start(TestData.Config("127.0.0.2", password: "pw-2"), TestData.Config("127.0.0.3", password: "pw-3"))) {
                 ListView list = form.GetServerListControl();
                 Assert.Equal(new[] { "127.0.0.2", "127.0.0.3" }, list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t));
-                Assert.Equal("pw-127.0.0.3", form.dataAccess.ReadServerConfig("127.0.0.3").password);
+                Assert.Equal("pw-3", form.dataAccess.ReadServerConfig("127.0.0.3").password);
 
                 ServerData sd = new ServerData();
                 sd.ip = "127.0.0.4";
@@ -29,7 +22,7 @@ namespace NixManager.Tests
                 string saved = File.ReadAllLines(form.dataAccess.GetServerConfigFileName("127.0.0.4"))
                     .Single(l => l.StartsWith("password=")).Substring("password=".Length);
                 Assert.NotEqual("secret", saved);
-                Assert.Equal("secret", cipher.Decrypt(saved));
+                Assert.Equal("secret", new Cipher().Decrypt(saved));
             }
         }
     }

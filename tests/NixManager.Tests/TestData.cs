@@ -38,5 +38,20 @@ namespace NixManager.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// A saved server config in the program's format, its password encrypted by Cipher.
+        /// </summary>
+        public static string Config(string ip, string protocol = "ssh", string port = "22", string password = Ui.Password, string type = "Linux")
+        {
+            return "ip=" + ip + "\nprotocol=" + protocol + "\nport=" + port + "\ntype=" + type +
+                "\nusername=" + Ui.User + "\npassword=" + new Cipher().Encrypt(password) + "\nclass1=\nhostname=\nversion=";
+        }
+
+        public static void WriteConfig(string config)
+        {
+            string ip = config.Substring(3, config.IndexOf('\n') - 3);
+            File.WriteAllText(Folder("serverFolder") + "\\" + ip + ".cfg", config);
+        }
     }
 }
