@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -20,20 +19,14 @@ namespace NixManager.Tests
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", home);
         }
 
-        public static string Folder(string name)
-        {
-            Type defs = typeof(mainForm).Assembly.GetType("NixManager.Defs");
-            return (string)defs.GetField(name, BindingFlags.Public | BindingFlags.Static).GetValue(null);
-        }
-
         /// <summary>
         /// Empties the server, system info and note folders.
         /// </summary>
         public static void Clear()
         {
-            foreach (string folder in new[] { "serverFolder", "sysinfoFolder", "noteFolder" }) {
-                Directory.CreateDirectory(Folder(folder));
-                foreach (string file in Directory.GetFiles(Folder(folder))) {
+            foreach (string folder in new[] { Defs.serverFolder, Defs.sysinfoFolder, Defs.noteFolder }) {
+                Directory.CreateDirectory(folder);
+                foreach (string file in Directory.GetFiles(folder)) {
                     File.Delete(file);
                 }
             }
@@ -51,7 +44,7 @@ namespace NixManager.Tests
         public static void WriteConfig(string config)
         {
             string ip = config.Substring(3, config.IndexOf('\n') - 3);
-            File.WriteAllText(Folder("serverFolder") + "\\" + ip + ".cfg", config);
+            File.WriteAllText(Defs.serverFolder + "\\" + ip + ".cfg", config);
         }
     }
 }

@@ -33,7 +33,10 @@ namespace NixManager.Tests
 
         public static T Get<T>(object owner, string field)
         {
-            return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+            for (Type type = owner.GetType(); ; type = type.BaseType) {
+                FieldInfo info = type.GetField(field, BindingFlags.NonPublic | BindingFlags.Instance);
+                if (info != null) return (T)info.GetValue(owner);
+            }
         }
 
         public static void Click(object owner, string field)
@@ -115,6 +118,33 @@ namespace NixManager.Tests
             On(box, () => buttons.First(b => b != null && b.Text == answer.ToString()).PerformClick());
             Poll(() => !OpenForms().Contains(box));
             return text;
+        }
+
+        /// <summary>
+        /// From a script: clicks the window's button without waiting for what the click opens.
+        /// </summary>
+        public static void Press(Form form, string field)
+        {
+            form.BeginInvoke((Action)(() => Click(form, field)));
+        }
+
+        /// <summary>
+        /// From a script: waits for the file dialog, enters the path and saves.
+        /// </summary>
+        public static void SaveAs(FileDialog dialog, string path)
+        {
+            Form form = null;
+            Poll(() => (form = Get<Form>(dialog, "form")) != null && OpenForms().Contains(form));
+            On(form, () => {
+                Get<Control>(dialog, "fileNameComboBox").Text = path;
+                Get<Button>(dialog, "openSaveButton").PerformClick();
+            });
+        }
+
+        public static void ClickColumn(mainForm form, int column)
+        {
+            typeof(ListView).GetMethod("OnColumnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form.GetServerListControl(), new object[] { new ColumnClickEventArgs(column) });
         }
 
         /// <summary>
