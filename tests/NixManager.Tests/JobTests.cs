@@ -63,23 +63,23 @@ namespace NixManager.Tests
             using (mainForm form = Ui.Start(TestData.Config("127.0.0.1", "none", ""))) {
                 Ui.Drive(() => Ui.Click(form, "server_new"), () => {
                     ServerForm sf = Ui.WaitForm<ServerForm>();
-                    Action<string, string> expect = (field, message) => {
+                    Action<string> expect = message => {
                         Ui.Press(sf, "okButton");
                         Assert.Equal(message, Ui.Answer());
                     };
                     Set(sf, "serverIP", "300.1.1.1");
-                    expect("serverIP", "Invalid Server IP address.");
+                    expect("Invalid Server IP address.");
                     Set(sf, "serverIP", "127.0.0.1");
-                    expect("serverIP", "The given server IP address is already exist.");
+                    expect("The given server IP address is already exist.");
                     Set(sf, "serverIP", "127.0.0.5");
                     Set(sf, "port", "0");
-                    expect("port", "Invalid port number.");
+                    expect("Invalid port number.");
                     Set(sf, "port", "65536");
-                    expect("port", "Invalid port number.");
+                    expect("Invalid port number.");
                     Set(sf, "port", "65535");
-                    expect("username", "Please enter the username.");
+                    expect("Please enter the username.");
                     Set(sf, "username", Ui.User);
-                    expect("password", "Please enter the password.");
+                    expect("Please enter the password.");
                     Set(sf, "password", "pw");
                     Set(sf, "note", "first note");
                     Ui.Press(sf, "okButton");
