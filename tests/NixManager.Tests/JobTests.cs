@@ -83,14 +83,14 @@ namespace NixManager.Tests
                     Set(sf, "password", "pw");
                     Set(sf, "note", "first note");
                     Ui.Press(sf, "okButton");
-                    Ui.Poll(() => sf.IsDisposed || !Ui.On(sf, () => sf.Visible));
+                    Ui.WaitClosed(sf);
                 });
                 Ui.Drive(() => Ui.Click(form, "server_new"), () => {
                     ServerForm sf = Ui.WaitForm<ServerForm>();
                     Set(sf, "serverIP", "127.0.0.6");
                     Ui.On(sf, () => { Ui.Get<RadioButton>(sf, "useNone").Checked = true; });
                     Ui.Press(sf, "okButton");
-                    Ui.Poll(() => sf.IsDisposed || !Ui.On(sf, () => sf.Visible));
+                    Ui.WaitClosed(sf);
                 });
 
                 Assert.Equal("ssh", SavedValue("127.0.0.5", "protocol"));
@@ -144,7 +144,7 @@ namespace NixManager.Tests
                         Ui.Get<TextBox>(sf, "note").Text = "new note";
                     });
                     Ui.Press(sf, "okButton");
-                    Ui.Poll(() => sf.IsDisposed || !Ui.On(sf, () => sf.Visible));
+                    Ui.WaitClosed(sf);
                 });
                 Assert.Equal("web", form.GetServerListControl().Items[0].SubItems[2].Text);
                 Assert.Equal("web", SavedValue("127.0.0.1", "class1"));
@@ -278,7 +278,7 @@ namespace NixManager.Tests
                     Ui.On(export, () => { Ui.Get<RadioButton>(export, "radioAll").Checked = true; });
                     Ui.Press(export, "okButton");
                     Ui.SaveAs(Ui.Get<SaveFileDialog>(export, "saveFileDialog"), all);
-                    Ui.Poll(() => export.IsDisposed || !Ui.On(export, () => export.Visible));
+                    Ui.WaitClosed(export);
                 });
                 Ui.Select(form, "127.0.0.2");
                 Ui.Drive(() => Ui.Click(form, "exportData"), () => {
@@ -286,7 +286,7 @@ namespace NixManager.Tests
                     Ui.On(export, () => { Ui.Get<RadioButton>(export, "radioSelected").Checked = true; });
                     Ui.Press(export, "okButton");
                     Ui.SaveAs(Ui.Get<SaveFileDialog>(export, "saveFileDialog"), selected);
-                    Ui.Poll(() => export.IsDisposed || !Ui.On(export, () => export.Visible));
+                    Ui.WaitClosed(export);
                 });
 
                 string header = "\" \",\"IP\",\"Type\",\"Classification\",\"Hostname\",\"Version\",\"CPU\",\"Memory\",\"Disk\",\"Network\",\"Note\"" + Environment.NewLine;

@@ -35,9 +35,9 @@ namespace NixManager.Tests
         /// <summary>
         /// A saved server config in the program's format, its password encrypted by Cipher.
         /// </summary>
-        public static string Config(string ip, string protocol = "ssh", string port = "22", string password = Ui.Password, string type = "Linux")
+        public static string Config(string ip, string protocol = "ssh", string port = "22", string password = Ui.Password)
         {
-            return "ip=" + ip + "\nprotocol=" + protocol + "\nport=" + port + "\ntype=" + type +
+            return "ip=" + ip + "\nprotocol=" + protocol + "\nport=" + port + "\ntype=Linux" +
                 "\nusername=" + Ui.User + "\npassword=" + new Cipher().Encrypt(password) + "\nclass1=\nhostname=\nversion=";
         }
 

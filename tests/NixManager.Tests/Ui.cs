@@ -107,6 +107,14 @@ namespace NixManager.Tests
         }
 
         /// <summary>
+        /// From a script: waits until the window has closed.
+        /// </summary>
+        public static void WaitClosed(Form form)
+        {
+            Poll(() => form.IsDisposed || !On(form, () => form.Visible));
+        }
+
+        /// <summary>
         /// From a script: waits for a message box, presses the button that gives the answer, and
         /// returns the box's text.
         /// </summary>
