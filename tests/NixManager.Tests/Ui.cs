@@ -107,11 +107,18 @@ namespace NixManager.Tests
         }
 
         /// <summary>
-        /// From a script: waits until the window has closed.
+        /// From a script: waits until the window has closed (hidden, or its handle gone).
         /// </summary>
         public static void WaitClosed(Form form)
         {
-            Poll(() => form.IsDisposed || !On(form, () => form.Visible));
+            Poll(() => {
+                try {
+                    return form.IsDisposed || !On(form, () => form.Visible);
+                }
+                catch (InvalidOperationException) {
+                    return true;
+                }
+            });
         }
 
         /// <summary>
