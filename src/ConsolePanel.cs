@@ -74,7 +74,7 @@ namespace NixManager
           ServerData data = parent.dataAccess.ReadServerConfig(runServerList[i]);
           if (data != null)
           {
-            textBox.AppendText("--- " + data.ip + " ---\r\n\r\n");
+            AppendText("--- " + data.ip + " ---\r\n\r\n");
 
             string result = "";
             try
@@ -90,9 +90,9 @@ namespace NixManager
             }
 
             if (String.IsNullOrEmpty(result))
-              textBox.AppendText(Defs.msg_no_result + "\r\n\r\n");
+              AppendText(Defs.msg_no_result + "\r\n\r\n");
             else
-              textBox.AppendText(result + "\r\n\r\n");
+              AppendText(result + "\r\n\r\n");
 
             if (threadKill == true)
             {
@@ -108,6 +108,14 @@ namespace NixManager
       catch
       {
       }
+    }
+    /// <summary>
+    /// The run and ping threads append through the window's own thread: under Mono, a text box
+    /// scrolled from another thread can wait for ever on the X server.
+    /// </summary>
+    private void AppendText(string text)
+    {
+      textBox.Invoke((MethodInvoker)delegate { textBox.AppendText(text); });
     }
     private void TurnCircleOn(bool on)
     {
@@ -205,7 +213,7 @@ namespace NixManager
             outmsg = Defs.msg_pingdead;
             deadcount++;
           }
-          textBox.AppendText(runServerList[i] + ": " + outmsg + "\r\n");
+          AppendText(runServerList[i] + ": " + outmsg + "\r\n");
           if (threadKill == true)
           {
             TurnCircleOn(false);
@@ -213,7 +221,7 @@ namespace NixManager
             return;
           }
         }
-        textBox.AppendText("\r\nAlive: " + alivecount + ", Dead: " + deadcount + "\r\n");
+        AppendText("\r\nAlive: " + alivecount + ", Dead: " + deadcount + "\r\n");
         TurnCircleOn(false);
         runServerList = null;
       }

@@ -101,7 +101,9 @@ namespace NixManager.Tests
                 Ui.Select(form, "127.0.0.1", "127.0.0.2", "127.0.0.3");
                 form.GetConsoleCommand().Text = "echo batch-ok";
                 Ui.Click(form, "consoleRun");
-                Ui.WaitUntil(() => Regex.Matches(output.Text, "batch-ok|No result").Count == 3 && Ui.Get<ToolStripButton>(form, "consoleRun").Available);
+                // The run's thread ends by clearing its server list, after it has set the buttons back.
+                Ui.WaitUntil(() => Ui.Get<string[]>(form.consolePanel, "runServerList") == null);
+                Assert.True(Ui.Get<ToolStripButton>(form, "consoleRun").Available);
 
                 string[] parts = Regex.Split(output.Text, "--- (127.0.0.[0-9]) ---");
                 Assert.Equal(7, parts.Length);
