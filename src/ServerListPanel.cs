@@ -257,8 +257,8 @@ namespace NixManager
             }
 
             if (updateAllPanel) {
+                Util.LV_UnselectAll(listView);
                 if (lvi != null) {
-                    Util.LV_UnselectAll(listView);
                     lv.Items[lvi.Index].EnsureVisible();
                     lv.Items[lvi.Index].Selected = true;
                 }

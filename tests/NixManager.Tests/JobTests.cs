@@ -102,7 +102,7 @@ namespace NixManager.Tests
                 Assert.Equal("none", SavedValue("127.0.0.6", "protocol"));
                 Assert.Equal("", SavedValue("127.0.0.6", "username"));
                 Assert.Equal(new[] { "127.0.0.1", "127.0.0.5", "127.0.0.6" }, Rows(form).OrderBy(r => r));
-                Assert.Contains("127.0.0.6", form.GetServerListControl().SelectedItems.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.Equal("127.0.0.6", form.GetServerListControl().SelectedItems.Cast<ListViewItem>().Single().Text);
             }
         }
 
