@@ -39,6 +39,9 @@ namespace NixManager
                 System.Diagnostics.Process.Start(str);
             }
             catch {
+                // Mono finds xdg-open for a folder but never runs it: hand the folder to it here,
+                // with the path's backslashes as this system writes them
+                try { System.Diagnostics.Process.Start("xdg-open", "\"" + str.Replace('\\', System.IO.Path.DirectorySeparatorChar) + "\""); } catch { }
             }
         }
 

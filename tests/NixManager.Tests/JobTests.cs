@@ -310,5 +310,28 @@ namespace NixManager.Tests
                 });
             }
         }
+
+        [Fact]
+        public void OpenDataFolderHandsTheFolderToTheSystem()
+        {
+            // The system's opener, xdg-open, is a script here that writes down the folder it is handed.
+            string bin = Path.Combine(Path.GetTempPath(), "nixmanager-open-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(bin);
+            string opened = Path.Combine(bin, "opened");
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + opened + ".new && mv " + opened + ".new " + opened + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            try {
+                using (mainForm form = Ui.Start(TestData.Config("127.0.0.1", "none", ""))) {
+                    Ui.Click(form, "openDataFolder");
+                    Ui.WaitUntil(() => File.Exists(opened));
+                    Assert.Equal(Defs.dataFolder.Replace('\\', '/') + "\n", File.ReadAllText(opened));
+                }
+            }
+            finally {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
     }
 }
