@@ -15,6 +15,8 @@ namespace NixManager
     private string[] runServerList;
     private int maxReadCount;
     private volatile bool threadKill = false;
+    // The thread of the latest Run or Ping; one that Stop left behind ends without output.
+    private volatile Thread runThread;
 
     public ConsolePanel(mainForm form, TextBox rtf)
     {
@@ -59,8 +61,8 @@ namespace NixManager
 
       KillThread(false);
 
-      Thread thread = new Thread(new ThreadStart(RunThread));
-      thread.Start();
+      runThread = new Thread(new ThreadStart(RunThread));
+      runThread.Start();
     }
 
     public void RunThread()
@@ -77,17 +79,23 @@ namespace NixManager
             AppendText("--- " + data.ip + " ---\r\n\r\n");
 
             string result = "";
+            ComExec comm = null;
             try
             {
-              string runCommand = parent.GetConsoleCommand().Text.Trim();
-              ComExec comm = new ComExec(data.ip, Int32.Parse(data.port), data.username, data.password, data.protocol);
+              string runCommand = (string)parent.Invoke((Func<string>)delegate { return parent.GetConsoleCommand().Text.Trim(); });
+              comm = new ComExec(data.ip, Int32.Parse(data.port), data.username, data.password, data.protocol);
               comm.Connect();
               result = comm.RunCommand(runCommand, maxReadCount);
               comm.Close();
             }
             catch
             {
+              if (comm != null)
+                comm.Close();
             }
+
+            if (runThread != Thread.CurrentThread)
+              return;
 
             if (String.IsNullOrEmpty(result))
               AppendText(Defs.msg_no_result + "\r\n\r\n");
@@ -119,6 +127,11 @@ namespace NixManager
     }
     private void TurnCircleOn(bool on)
     {
+      if (parent.InvokeRequired)
+      {
+        parent.Invoke((MethodInvoker)delegate { TurnCircleOn(on); });
+        return;
+      }
       parent.GetConsoleCircle().Visible = on;
       parent.GetConsoleRun().Visible = !on;
       parent.GetConsoleStop().Enabled = on;
@@ -172,8 +185,8 @@ namespace NixManager
 
       KillThread(false);
 
-      Thread thread = new Thread(new ThreadStart(PingThread));
-      thread.Start();
+      runThread = new Thread(new ThreadStart(PingThread));
+      runThread.Start();
     }
     public void PingThread()
     {
@@ -213,6 +226,8 @@ namespace NixManager
             outmsg = Defs.msg_pingdead;
             deadcount++;
           }
+          if (runThread != Thread.CurrentThread)
+            return;
           AppendText(runServerList[i] + ": " + outmsg + "\r\n");
           if (threadKill == true)
           {

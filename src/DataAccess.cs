@@ -119,6 +119,9 @@ namespace NixManager {
 
 		public ServerData ReadServerConfig(string ipaddr) {
 			Dictionary<string, string> dict = ReadConfig(GetServerConfigFileName(ipaddr));
+			if (dict == null) {
+				return null;
+			}
 
 			ServerData sd = new ServerData();
 			try {

@@ -141,10 +141,9 @@ namespace NixManager
                     string str_result = "";
                     while (true)
                     {
-                        // Collects characters up to the end of the line. If the text ends without
-                        // a newline, a[i] goes out of range, so the catch drops that last model
-                        // name.
-                        if (a[i] == '\n')
+                        // Collects characters up to the end of the line, or of the text when the
+                        // last model name has no newline after it.
+                        if (i >= a.Length || a[i] == '\n')
                         {
                             str_result = str_result.Trim();
                             res.Add(str_result);

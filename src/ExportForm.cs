@@ -214,6 +214,8 @@ namespace NixManager
                 w.Close();
             }
             catch {
+                Util.displayErrorMessage("Failed to export a file.");
+                return;
             }
             // The dialog closes only after a complete export.
             Close();

@@ -57,6 +57,9 @@ namespace NixManager
       }
 
       selectedIP = ipaddr;
+      // The box starts empty for each server, so an empty or missing note shows as empty.
+      textBox.Clear();
+      contentChanged = false;
 
       string path = parent.dataAccess.GetNoteFileName(selectedIP);
       if (String.IsNullOrEmpty(path))

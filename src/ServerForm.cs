@@ -317,37 +317,45 @@ namespace NixManager
 		public void FetchThread()
 		{
 			ServerData sd = new ServerData();
-			sd.ip = serverIP.Text.Trim();
+			// The dialog's fields are read and written on its own thread.
+			if ((bool)Invoke((Func<bool>)delegate {
+				sd.ip = serverIP.Text.Trim();
 
-			if (String.IsNullOrEmpty(sd.ip) == true)
-			{
-				Util.displayInfoMessage("Invalid Server IP address.");
-				TurnCircleOn(false);
+				if (String.IsNullOrEmpty(sd.ip) == true)
+				{
+					Util.displayInfoMessage("Invalid Server IP address.");
+					TurnCircleOn(false);
+					return false;
+				}
+
+				sd.port = port.Text.Trim();
+				sd.username = username.Text.Trim();
+				if (String.IsNullOrEmpty(sd.username) == true)
+				{
+					Util.displayInfoMessage("Please enter the username.");
+					TurnCircleOn(false);
+					return false;
+				}
+
+				sd.password = password.Text.Trim();
+				if (String.IsNullOrEmpty(sd.password) == true)
+				{
+					Util.displayInfoMessage("Please enter the password.");
+					TurnCircleOn(false);
+					return false;
+				}
+
+				if (useSSH.Checked) sd.protocol = "ssh";
+				else if (useTelnet.Checked) sd.protocol = "telnet";
+				else if (useNone.Checked) sd.protocol = "none";
+				return true;
+			}) == false)
 				return;
-			}
-
-			sd.port = port.Text.Trim();
-			sd.username = username.Text.Trim();
-			if (String.IsNullOrEmpty(sd.username) == true)
-			{
-				Util.displayInfoMessage("Please enter the username.");
-				TurnCircleOn(false);
-				return;
-			}
-
-			sd.password = password.Text.Trim();
-			if (String.IsNullOrEmpty(sd.password) == true)
-			{
-				Util.displayInfoMessage("Please enter the password.");
-				TurnCircleOn(false);
-				return;
-			}
-
-			if (useSSH.Checked) sd.protocol = "ssh";
-			else if (useTelnet.Checked) sd.protocol = "telnet";
-			else if (useNone.Checked) sd.protocol = "none";
 
 			string sysInfo = parent.systemInfoPanel.FetchSysinfoData(sd, true);
+			// A dialog closed during the fetch has no window left to show the result in.
+			if (IsHandleCreated == false)
+				return;
 			if (String.IsNullOrEmpty(sysInfo) == true)
 			{
 				Util.displayInfoMessage("Failed to fetch system information.");
@@ -355,68 +363,71 @@ namespace NixManager
 				return;
 			}
 
-			// All OS radios are cleared first. If sd.type matches none of the names below, no OS
-			// is left selected.
-			radioLinux.Checked = false;
-			radioSun.Checked = false;
-			radioHP.Checked = false;
-			radioIBM.Checked = false;
-			radioBSD.Checked = false;
-			radioOther.Checked = false;
-			if (sd.type == "Linux") radioLinux.Checked = true;
-			if (sd.type == "Solaris") radioSun.Checked = true;
-			if (sd.type == "HP-UX") radioHP.Checked = true;
-			if (sd.type == "IBM AIX") radioIBM.Checked = true;
-			if (sd.type == "FreeBSD") radioBSD.Checked = true;
-			if (sd.type == "Other") radioOther.Checked = true;
+			Invoke((MethodInvoker)delegate {
+				// All OS radios are cleared first. If sd.type matches none of the names below, no OS
+				// is left selected.
+				radioLinux.Checked = false;
+				radioSun.Checked = false;
+				radioHP.Checked = false;
+				radioIBM.Checked = false;
+				radioBSD.Checked = false;
+				radioOther.Checked = false;
+				if (sd.type == "Linux") radioLinux.Checked = true;
+				if (sd.type == "Solaris") radioSun.Checked = true;
+				if (sd.type == "HP-UX") radioHP.Checked = true;
+				if (sd.type == "IBM AIX") radioIBM.Checked = true;
+				if (sd.type == "FreeBSD") radioBSD.Checked = true;
+				if (sd.type == "Other") radioOther.Checked = true;
 
-			try
-			{
-				// The fetched text is written to the local file and then read back, so the fields
-				// show what was actually stored rather than the raw fetch result.
-				bool result = parent.dataAccess.WriteSystemInfo(sd.ip, sysInfo);
-				if (result == false)
+				try
 				{
-					Util.displayErrorMessage("Failed to write system info file.");
-					TurnCircleOn(false);
-					return;
-				}
-
-				string sInfo = parent.dataAccess.LoadSystemInfo(serverIP.Text.Trim());
-				if (sInfo == null)
-				{
-					Util.displayErrorMessage("Failed to load a local system info file.");
-					TurnCircleOn(false);
-					return;
-				}
-
-				// The stored system info holds the host name first and the OS version second,
-				// separated by "-xsplit-". For example, "web01 -xsplit- 5.4" fills in "web01" and
-				// "5.4". If the second part is missing, the version field keeps its old text.
-				string[] tokens = Regex.Split(sInfo, "-xsplit-");
-
-				if (tokens.Length > 0)
-				{
-					hostname.Text = tokens[0].Trim();
-					if (String.IsNullOrEmpty(hostname.Text) == true)
+					// The fetched text is written to the local file and then read back, so the fields
+					// show what was actually stored rather than the raw fetch result.
+					bool result = parent.dataAccess.WriteSystemInfo(sd.ip, sysInfo);
+					if (result == false)
 					{
-						hostname.Text = "";
+						Util.displayErrorMessage("Failed to write system info file.");
+						TurnCircleOn(false);
+						return;
 					}
-				}
-				if (tokens.Length > 1)
-				{
-					version.Text = tokens[1].Trim();
-					if (String.IsNullOrEmpty(version.Text) == true)
-					{
-						version.Text = "";
-					}
-				}
 
-				TurnCircleOn(false);
-			}
-			catch
-			{
-			}
+					string sInfo = parent.dataAccess.LoadSystemInfo(serverIP.Text.Trim());
+					if (sInfo == null)
+					{
+						Util.displayErrorMessage("Failed to load a local system info file.");
+						TurnCircleOn(false);
+						return;
+					}
+
+					// The stored system info holds the host name first and the OS version second,
+					// separated by "-xsplit-". For example, "web01 -xsplit- 5.4" fills in "web01" and
+					// "5.4". If the second part is missing, the version field keeps its old text.
+					string[] tokens = Regex.Split(sInfo, "-xsplit-");
+
+					if (tokens.Length > 0)
+					{
+						hostname.Text = tokens[0].Trim();
+						if (String.IsNullOrEmpty(hostname.Text) == true)
+						{
+							hostname.Text = "";
+						}
+					}
+					if (tokens.Length > 1)
+					{
+						version.Text = tokens[1].Trim();
+						if (String.IsNullOrEmpty(version.Text) == true)
+						{
+							version.Text = "";
+						}
+					}
+
+					TurnCircleOn(false);
+				}
+				catch
+				{
+					TurnCircleOn(false);
+				}
+			});
 		}
 
 		/// <summary>
@@ -425,6 +436,11 @@ namespace NixManager
 		/// </summary>
 		void TurnCircleOn(bool on)
 		{
+			if (InvokeRequired)
+			{
+				Invoke((MethodInvoker)delegate { TurnCircleOn(on); });
+				return;
+			}
 			fetchCircle.Visible = on;
 			connectionTest.Enabled = !on;
 		}

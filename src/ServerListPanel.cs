@@ -352,6 +352,10 @@ namespace NixManager
             // The config is reread here so the other fields in the file are kept when it is
             // rewritten.
             ServerData svr = parent.dataAccess.ReadServerConfig(ipaddr);
+            if (svr == null) {
+                Util.displayErrorMessage("Failed to read a server config file.");
+                return;
+            }
             svr.hostname = hostname;
             svr.version = version;
             parent.dataAccess.WriteServerConfig(svr);

@@ -282,7 +282,7 @@ namespace NixManager
 			// The server list is updated only when at least one of hostname or version was parsed.
 			if (sid.hostname.Length > 0 || sid.version.Length > 0) {
 				// Change the OS information in the server list panel
-				parent.serverListPanel.UpdateServerData(sd.ip, sid.hostname, sid.version);
+				parent.Invoke((MethodInvoker)delegate { parent.serverListPanel.UpdateServerData(sd.ip, sid.hostname, sid.version); });
 			}
 
 			// Write system info to a file
@@ -301,8 +301,9 @@ namespace NixManager
 			string ibm3="", ibm4="", ibm5="", ibm6="", ibm7="";
 			string ibm8="", ibm9="", ibm10="", ibm11="", ibm12="", ibm13="";
 
+			ComExec ce = null;
 			try {
-				ComExec ce = new ComExec(sd.ip, int.Parse(sd.port), sd.username, sd.password, sd.protocol);
+				ce = new ComExec(sd.ip, int.Parse(sd.port), sd.username, sd.password, sd.protocol);
 				ce.Connect();
 
 				// When detectOs is set, sd.type is overwritten from the uname output; unmatched
@@ -362,6 +363,9 @@ namespace NixManager
 				ce.Close();
 			}
 			catch {
+                if (ce != null) {
+                    ce.Close();
+                }
                 if (parent != null) { 
                     try {
                         parent.Invoke(this.DisplayMsgEvent,new object[] { "Unable to connect to server." });
@@ -407,6 +411,10 @@ namespace NixManager
 
 		void TurnCircleOn(bool on)
 		{
+			if (parent.InvokeRequired) {
+				parent.Invoke((MethodInvoker)delegate { TurnCircleOn(on); });
+				return;
+			}
 			parent.GetSysInfoCircle().Visible = on;
 			parent.GetSysInfoUpdate().Visible = !on;
 		}

@@ -344,7 +344,9 @@ namespace NixManager
             {
                 string b = new string(res.ToCharArray(), commandPos + command.Length, res.Length - commandPos - command.Length);
 
-                b = b.Trim();
+                // Only the end is trimmed here, so the newline after the echo stays in front of
+                // the prompt even when the command printed nothing.
+                b = b.TrimEnd();
 
                 int lastCharPos = b.LastIndexOf('\n');
                 
@@ -356,7 +358,7 @@ namespace NixManager
                     b = new string(b.ToCharArray(), 0, lastCharPos - 1);
                 }
 
-                return b;
+                return b.TrimStart();
             }
             
             return null;

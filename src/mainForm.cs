@@ -16,12 +16,11 @@ namespace NixManager
         public mainForm()
         {
             InitializeComponent();
-            // When initialization fails, Application.Exit is called but the constructor keeps
-            // running, so SetUI and ShowStartupWizard still execute. They can then touch panel
-            // fields that were never assigned.
+            // When initialization fails the program ends here: no message loop runs yet, so
+            // Application.Exit would not stop it, and SetUI would touch panels never assigned.
             if (!InitNixManager())
             {
-                Application.Exit();
+                Environment.Exit(1);
             }
 
             SetUI();
@@ -471,9 +470,9 @@ namespace NixManager
 
         private void noteOutput_KeyDown(object sender, KeyEventArgs e)
         {
-            // Any key pressed with Shift or Alt held is ignored here, so text typed with Shift
-            // (capitals, symbols) does not on its own mark the note as changed.
-            if (e.Shift || e.Alt)
+            // Any key pressed with Alt held is ignored here; text typed with Shift (capitals,
+            // symbols, Shift+Insert) marks the note as changed like any other key.
+            if (e.Alt)
             {
                 return;
             }

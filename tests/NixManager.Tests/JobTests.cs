@@ -32,12 +32,12 @@ namespace NixManager.Tests
             return Saved(Defs.serverFolder, ip, ".cfg").Split('\n').Single(l => l.StartsWith(key + "=")).Substring(key.Length + 1);
         }
 
-        static void Type(mainForm form, string note)
+        static void Type(mainForm form, string note, Keys key = Keys.X)
         {
             TextBox box = Ui.Get<TextBox>(form, "noteOutput");
             box.Text = note;
             typeof(mainForm).GetMethod("noteOutput_KeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(form, new object[] { box, new KeyEventArgs(Keys.X) });
+                .Invoke(form, new object[] { box, new KeyEventArgs(key) });
         }
 
         [Fact]
@@ -237,8 +237,12 @@ namespace NixManager.Tests
             TextBox box = Ui.Get<TextBox>(form, "noteOutput");
             Ui.Select(form, "127.0.0.1");
             Assert.Equal("note A", box.Text);
+            // Handed straight from one server to another with no note, the box empties.
+            form.notePanel.SetIP("127.0.0.2");
+            Assert.Equal("", box.Text);
+            form.notePanel.SetIP("127.0.0.1");
 
-            Type(form, "note A2");
+            Type(form, "note A2", Keys.Shift | Keys.D2);
             Assert.True(form.GetNoteSave().Enabled);
             Ui.Click(form, "noteSave");
             Assert.Equal("note A2", Saved(Defs.noteFolder, "127.0.0.1", ".txt"));

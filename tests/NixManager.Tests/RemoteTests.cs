@@ -116,6 +116,12 @@ namespace NixManager.Tests
                     Assert.Equal(output.Text, Ui.Get<TextBox>(panel, "textBox").Text);
                 }
 
+                // A command that prints nothing gives no result over SSH and Telnet alike.
+                form.GetConsoleCommand().Text = "true";
+                Ui.Click(form, "consoleRun");
+                Ui.WaitUntil(() => Ui.Get<string[]>(form.consolePanel, "runServerList") == null);
+                Assert.Equal(3, Regex.Matches(output.Text, "No result.").Count);
+
                 form.GetConsoleCommand().Text = "sleep 2; echo late";
                 Ui.Click(form, "consoleRun");
                 Ui.WaitUntil(() => Ui.Get<ToolStripButton>(form, "consoleStop").Enabled);
@@ -124,6 +130,21 @@ namespace NixManager.Tests
                 DateTime settle = DateTime.Now.AddSeconds(5);
                 Ui.WaitUntil(() => DateTime.Now > settle);
                 Assert.Single(Regex.Matches(output.Text, "--- 127"));
+
+                // Run again after Stop, while the stopped command still runs: only the new run's
+                // output is shown, and the new run ends as usual.
+                Ui.Select(form, "127.0.0.1");
+                form.GetConsoleCommand().Text = "sleep 2; echo late";
+                Ui.Click(form, "consoleRun");
+                Ui.WaitUntil(() => Ui.Get<ToolStripButton>(form, "consoleStop").Enabled);
+                Ui.Click(form, "consoleStop");
+                form.GetConsoleCommand().Text = "echo again";
+                Ui.Click(form, "consoleRun");
+                Ui.WaitUntil(() => Ui.Get<string[]>(form.consolePanel, "runServerList") == null);
+                settle = DateTime.Now.AddSeconds(4);
+                Ui.WaitUntil(() => DateTime.Now > settle);
+                Assert.Equal("--- 127.0.0.1 ---\r\n\r\nagain", output.Text.Trim());
+                Assert.True(Ui.Get<ToolStripButton>(form, "consoleRun").Available);
             }
         }
 
@@ -145,6 +166,9 @@ namespace NixManager.Tests
         public void AWrongPasswordEndsInTheProgramsMessagesAndLeavesTheFormsUsable()
         {
             using (mainForm form = Ui.Start(TestData.Config("127.0.0.1", password: "wrong"))) {
+                // Mono's message box, shown here by the fetch threads, disables the other windows
+                // from its own thread, which the cross-thread checks refuse.
+                Control.CheckForIllegalCrossThreadCalls = false;
                 TreeView tree = Ui.Get<TreeView>(form, "systemOutput");
                 Ui.Drive(() => Ui.Click(form, "server_new"), () => {
                     ServerForm sf = Ui.WaitForm<ServerForm>(f => f.Text == "New Server");

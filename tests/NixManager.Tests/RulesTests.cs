@@ -69,6 +69,7 @@ lo        Link encap:Local Loopback
                 "Linux version 2.6.32-431.el6.x86_64 (mockbuild@c6b8.bsys.dev.centos.org) (gcc version 4.4.7 20120313 (Red Hat 4.4.7-4) (GCC) ) #1 SMP Fri Nov 22 03:15:09 UTC 2013",
                 new[] { "Intel(R) Xeon(R) CPU E5-2670 0 @ 2.60GHz", "Intel(R) Xeon(R) CPU E5-2670 0 @ 2.60GHz" }, "16331712 kB",
                 new[] { "sda: 488386584", "sdb: 976762584" }, LinuxNetwork);
+            Assert.Equal(new[] { "CPU A", "CPU B" }, new DataParser().GetCPU("Linux", "model name : CPU A\nmodel name : CPU B").Cast<string>());
         }
 
         [Fact]

@@ -26,6 +26,9 @@ namespace NixManager.Tests
                 TestData.WriteConfig(config);
             }
             mainForm form = new mainForm();
+            // The program turns the cross-thread checks off; on again, a control that a worker
+            // thread touches throws, and the job's test fails.
+            Control.CheckForIllegalCrossThreadCalls = true;
             form.Show();
             Application.DoEvents();
             return form;
