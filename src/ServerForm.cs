@@ -311,8 +311,9 @@ namespace NixManager
 		}
 
 		/// <summary>
-		/// Runs on the thread started by connectionTest_Click. Every early exit calls
-		/// TurnCircleOn(false) so the spinner hides and the Fetch button is usable again.
+		/// Runs on the thread started by connectionTest_Click. Every early exit while the dialog
+		/// is open calls TurnCircleOn(false) so the spinner hides and the Fetch button is usable
+		/// again.
 		/// </summary>
 		public void FetchThread()
 		{
