@@ -119,11 +119,13 @@ namespace NixManager
     }
     /// <summary>
     /// The run and ping threads append through the window's own thread: under Mono, a text box
-    /// scrolled from another thread can wait for ever on the X server.
+    /// scrolled from another thread can wait for ever on the X server. There, what a thread that
+    /// Stop left behind appends after the next Run or Ping has begun is dropped.
     /// </summary>
     private void AppendText(string text)
     {
-      textBox.Invoke((MethodInvoker)delegate { textBox.AppendText(text); });
+      Thread caller = Thread.CurrentThread;
+      textBox.Invoke((MethodInvoker)delegate { if (runThread == caller) textBox.AppendText(text); });
     }
     private void TurnCircleOn(bool on)
     {
