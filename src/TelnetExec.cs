@@ -34,13 +34,13 @@ namespace NixManager
         /// Telnet client session negotiation data
         /// </summary>
         private byte[] negotiationData = new byte[] {
-                                  (byte)255, (byte)252, (byte)37, 
-                                  (byte)255, (byte)252, (byte)38, 
-                                  (byte)255, (byte)252, (byte)36, 
-                                  (byte)255, (byte)252, (byte)39, 
-                                  (byte)255, (byte)251, (byte)24, 
-                                  (byte)255, (byte)251, (byte)3,  
-                                  (byte)255, (byte)251, (byte)31 };
+                                  TelnetConst.cmd.IAC, TelnetConst.cmd.WONT, TelnetConst.opt.AUTH, 
+                                  TelnetConst.cmd.IAC, TelnetConst.cmd.WONT, TelnetConst.opt.ENCRYPT, 
+                                  TelnetConst.cmd.IAC, TelnetConst.cmd.WONT, TelnetConst.opt.ENVIRON, 
+                                  TelnetConst.cmd.IAC, TelnetConst.cmd.WONT, TelnetConst.opt.NEWENV, 
+                                  TelnetConst.cmd.IAC, TelnetConst.cmd.WILL, TelnetConst.opt.TTYPE, 
+                                  TelnetConst.cmd.IAC, TelnetConst.cmd.WILL, TelnetConst.opt.SGA,  
+                                  TelnetConst.cmd.IAC, TelnetConst.cmd.WILL, TelnetConst.opt.NAWS };
         private ASCIIEncoding   asciiEncoder;           // converter to ascii (send)
         private TcpClient       tcpClient;              // the telnet connection
         private Stream          stream;                 // stream coonection
@@ -92,7 +92,7 @@ namespace NixManager
         /// <param name="code"></param>
         private void SendTelnetIAC(byte command, byte code )
         {
-            telnetCommandBuffer[0] = (byte)255;
+            telnetCommandBuffer[0] = TelnetConst.cmd.IAC;
             telnetCommandBuffer[1] = command;
             telnetCommandBuffer[2] = code;
 
@@ -104,7 +104,7 @@ namespace NixManager
         {
             // Subnegotiation reply for terminal type: IAC SB option 24, the IS byte 0, the ASCII
             // name, then IAC SE. The name is "ANSI".
-            byte[] data = new byte[] {(byte)255, (byte)250, (byte)24, (byte)0, (byte)65, (byte)78, (byte)83, (byte)73, (byte)255, (byte)240};
+            byte[] data = new byte[] {TelnetConst.cmd.IAC, TelnetConst.cmd.SB, TelnetConst.opt.TTYPE, 0, 65, 78, 83, 73, TelnetConst.cmd.IAC, TelnetConst.cmd.SE};
             stream.Write(data, 0, data.Length);
             stream.Flush();
         }
@@ -129,7 +129,7 @@ namespace NixManager
 
             // Offers WILL NAWS (option 31), then sends the subnegotiation IAC SB 31 with width and
             // height as two big-endian bytes each, closed by IAC SE.
-            byte[] data = new byte[] {(byte)255, (byte)251, (byte)31, (byte)255, (byte)250, (byte)31, (byte)0, (byte)0, (byte)0, (byte)0, (byte)255, (byte)240};
+            byte[] data = new byte[] {TelnetConst.cmd.IAC, TelnetConst.cmd.WILL, TelnetConst.opt.NAWS, TelnetConst.cmd.IAC, TelnetConst.cmd.SB, TelnetConst.opt.NAWS, 0, 0, 0, 0, TelnetConst.cmd.IAC, TelnetConst.cmd.SE};
             data[6] = left[0];
             data[7] = left[1];
             data[8] = right[0];
@@ -167,7 +167,7 @@ namespace NixManager
                     // Byte 255 (IAC) resets the state before the switch, so it wins over any state
                     // in progress. Inside a subnegotiation this is also how the closing IAC SE
                     // gets noticed.
-                    if (b == 255) {
+                    if (b == TelnetConst.cmd.IAC) {
                         this.pStatus = PSTAT_IAC;
                     }
                     // Per-byte state machine for telnet option commands. It leaves the loop at the
@@ -178,22 +178,22 @@ namespace NixManager
                         case PSTAT_IAC:
                             switch (b)
                             {
-                                case 251:
+                                case TelnetConst.cmd.WILL:
                                     this.pStatus = PSTAT_WILL;
                                     break;
-                                case 252:
+                                case TelnetConst.cmd.WONT:
                                     this.pStatus = PSTAT_WONT;
                                     break;
-                                case 254:
+                                case TelnetConst.cmd.DONT:
                                     this.pStatus = PSTAT_DONT;
                                     break;
-                                case 253:
+                                case TelnetConst.cmd.DO:
                                     this.pStatus = PSTAT_DO;
                                     break;
-                                case 250:
+                                case TelnetConst.cmd.SB:
                                     this.pStatus = PSTAT_SB;
                                     break;
-                                case 240:
+                                case TelnetConst.cmd.SE:
                                     this.pStatus = PSTAT_NONE;
                                     break;
                             }
@@ -202,17 +202,17 @@ namespace NixManager
                         // Server WILL gets DO back, WONT gets DONT, and DONT gets WONT. Every
                         // option the server offers is accepted.
                         case PSTAT_WILL:
-                            this.SendTelnetIAC(253, b);
+                            this.SendTelnetIAC(TelnetConst.cmd.DO, b);
                             this.pStatus = PSTAT_NONE;
                             break;
 
                         case PSTAT_WONT:
-                            this.SendTelnetIAC(254, b);
+                            this.SendTelnetIAC(TelnetConst.cmd.DONT, b);
                             this.pStatus = PSTAT_NONE;
                             break;
 
                         case PSTAT_DONT:
-                            this.SendTelnetIAC(252, b);
+                            this.SendTelnetIAC(TelnetConst.cmd.WONT, b);
                             this.pStatus = PSTAT_NONE;
                             break;
 
@@ -221,20 +221,20 @@ namespace NixManager
                         case PSTAT_DO:
                             switch (b)
                             {
-                                case 1:
-                                    this.SendTelnetIAC(251, b);
+                                case TelnetConst.opt.ECHO:
+                                    this.SendTelnetIAC(TelnetConst.cmd.WILL, b);
                                     break;
 
-                                case 24:
-                                    this.SendTelnetIAC(251, b);
+                                case TelnetConst.opt.TTYPE:
+                                    this.SendTelnetIAC(TelnetConst.cmd.WILL, b);
                                     break;
 
-                                case 31:
+                                case TelnetConst.opt.NAWS:
                                     this.SendWindowSizeToServer();
                                     break;
 
                                 default:
-                                    this.SendTelnetIAC(252, b);
+                                    this.SendTelnetIAC(TelnetConst.cmd.WONT, b);
                                     break;
                             }
 
@@ -246,7 +246,7 @@ namespace NixManager
                         // skips the byte that follows option 24. Other subnegotiation bytes are
                         // passed over until IAC SE.
                         case PSTAT_SB:
-                            if (b == 24)
+                            if (b == TelnetConst.opt.TTYPE)
                             {
                                 this.SendTerminalTypeToServer();
                                 i++;
@@ -328,7 +328,7 @@ namespace NixManager
             this.SendString(command);
             // The command is echoed back by the terminal. The output is taken as the text after
             // the first place the command text appears.
-            System.Threading.Thread.Sleep(this.waitTime);
+            Thread.Sleep(this.waitTime);
 
             string res = this.ReadAll(maxResultRead);
 
