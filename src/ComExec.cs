@@ -28,13 +28,13 @@ namespace NixManager
 		/// </summary>
 		public void Connect()
 		{
-			if (protocol == "ssh") {
+			if (protocol == Defs.protocol_SSH) {
 				sshExec = new SshExec(ip, port, username, password);
 				sshExec.Connect();
 			}
-			else if (protocol == "telnet") {
-				// The fifth argument, 500, is passed to TelnetExec; SSH gets no such value.
-				telnetExec = new TelnetExec(ip, port, username, password, 500);
+			else if (protocol == Defs.protocol_Telnet) {
+				// Only TelnetExec takes a wait after each send; SSH gets no such value.
+				telnetExec = new TelnetExec(ip, port, username, password, Defs.telnet_wait_milisecs);
 				telnetExec.Connect();
 			}
 		}
@@ -47,12 +47,12 @@ namespace NixManager
 		{
 			string ret = "";
 
-			if (protocol == "ssh") {
+			if (protocol == Defs.protocol_SSH) {
 				if (sshExec != null) {
 					ret = sshExec.RunCommand(command, maxReadCount);
 				}
 			}
-			else if (protocol == "telnet") {
+			else if (protocol == Defs.protocol_Telnet) {
 				if (telnetExec != null) {
 					ret = telnetExec.RunCommand(command, maxReadCount);
 				}
@@ -63,12 +63,12 @@ namespace NixManager
 
 		public void Close()
 		{
-			if (protocol == "ssh") {
+			if (protocol == Defs.protocol_SSH) {
 				if (sshExec != null) {
 					sshExec.Close();
 				}
 			}
-			else if (protocol == "telnet") {
+			else if (protocol == Defs.protocol_Telnet) {
 				if (telnetExec != null) {
 					telnetExec.Close();
 				}

@@ -139,13 +139,13 @@ namespace NixManager
                 // Each mode checks for data before the save dialog opens, so an empty export never
                 // creates a file.
                 if (Util.LV_GetCount(serverList) == 0) {
-                    Util.displayInfoMessage("No server data to export.");
+                    Util.displayInfoMessage(Defs.msg_no_data);
                     return;
                 }
             }
             else {
                 if (Util.LV_GetSelectedCount(serverList) == 0) {
-                    Util.displayInfoMessage("No selected data to export.");
+                    Util.displayInfoMessage(Defs.msg_no_selected_data);
                     return;
                 }
             }
@@ -160,7 +160,7 @@ namespace NixManager
                 w = new StreamWriter(saveFileDialog.FileName, false, Encoding.UTF8);
             }
             catch {
-                Util.displayErrorMessage("Failed to export a file.");
+                Util.displayErrorMessage(Defs.msg_failed_export);
                 try {
                     w.Close();
                 }
@@ -174,7 +174,7 @@ namespace NixManager
                 w.WriteLine("\" \",\"IP\",\"Type\",\"Classification\",\"Hostname\",\"Version\",\"CPU\",\"Memory\",\"Disk\",\"Network\",\"Note\"");
             }
             catch {
-                Util.displayErrorMessage("Failed to export a file.");
+                Util.displayErrorMessage(Defs.msg_failed_export);
                 try {
                     w.Close();
                 }
@@ -200,7 +200,7 @@ namespace NixManager
                     }
                 }
                 catch {
-                    Util.displayErrorMessage("Failed to export a file.");
+                    Util.displayErrorMessage(Defs.msg_failed_export);
                     try {
                         w.Close();
                     }
@@ -214,7 +214,7 @@ namespace NixManager
                 w.Close();
             }
             catch {
-                Util.displayErrorMessage("Failed to export a file.");
+                Util.displayErrorMessage(Defs.msg_failed_export);
                 return;
             }
             // The dialog closes only after a complete export.
@@ -251,7 +251,7 @@ namespace NixManager
             string disk = "";
             string network = "";
             string note = "";
-            string ip = serverList.Items[index].SubItems[0].Text;
+            string ip = serverList.Items[index].SubItems[Defs.subItems_ip].Text;
             ServerData svr = parent.dataAccess.ReadServerConfig(ip);
 			// Without a sysinfo file, the CPU, Memory, Disk and Network cells are empty. The
 			// config is read first because parsing depends on the server type.

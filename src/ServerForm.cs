@@ -100,7 +100,7 @@ namespace NixManager
 		{
 			if (newServer)
 			{
-				port.Text = "22";
+				port.Text = Defs.defaultSSHPort;
 				radioLinux.Checked = true;
 				radioSun.Checked = false;
 				radioHP.Checked = false;
@@ -126,7 +126,7 @@ namespace NixManager
 				ServerData sd = parent.dataAccess.ReadServerConfig(ipAddr);
 				if (sd == null)
 				{
-					Util.displayErrorMessage("Failed to read a server config file.");
+					Util.displayErrorMessage(Defs.msg_failed_readservercfg);
 					return;
 				}
 
@@ -138,19 +138,19 @@ namespace NixManager
 					string type = sd.type;
 					// These strings must match the ones okButton_Click writes, or a saved OS type
 					// will not be reselected when the record is edited.
-					if (type == "Linux") radioLinux.Checked = true;
-					if (type == "Solaris") radioSun.Checked = true;
-					if (type == "HP-UX") radioHP.Checked = true;
-					if (type == "IBM AIX") radioIBM.Checked = true;
-					if (type == "FreeBSD") radioBSD.Checked = true;
-					if (type == "Other") radioOther.Checked = true;
+					if (type == Defs.type_linux) radioLinux.Checked = true;
+					if (type == Defs.type_sun) radioSun.Checked = true;
+					if (type == Defs.type_hp) radioHP.Checked = true;
+					if (type == Defs.type_ibm) radioIBM.Checked = true;
+					if (type == Defs.type_bsd) radioBSD.Checked = true;
+					if (type == Defs.type_other) radioOther.Checked = true;
 
 					useSSH.Checked = useTelnet.Checked = useNone.Checked = false;
 					string protocol = sd.protocol;
 					// An unrecognised protocol leaves all three connection radios unchecked.
-					if (protocol == "ssh") useSSH.Checked = true;
-					else if (protocol == "telnet") useTelnet.Checked = true;
-					else if (protocol == "none") useNone.Checked = true;
+					if (protocol == Defs.protocol_SSH) useSSH.Checked = true;
+					else if (protocol == Defs.protocol_Telnet) useTelnet.Checked = true;
+					else if (protocol == Defs.protocol_None) useNone.Checked = true;
 
 					// Port must be assigned after the protocol radios are set. Checking useSSH or
 					// useTelnet fires its handler, which resets the port to 22 or 23 and would
@@ -161,7 +161,7 @@ namespace NixManager
 					hostname.Text = sd.hostname;
 					version.Text = sd.version;
 
-					if (protocol == "none")
+					if (protocol == Defs.protocol_None)
 					{
 						username.Enabled = false;
 						password.Enabled = false;
@@ -180,7 +180,7 @@ namespace NixManager
 				}
 				catch
 				{
-					Util.displayErrorMessage("Failed to read a server config file.");
+					Util.displayErrorMessage(Defs.msg_failed_readservercfg);
 					Close();
 				}
 
@@ -205,7 +205,7 @@ namespace NixManager
 			string ipStr = serverIP.Text.Trim();
 			if (Util.isValidIP(ipStr) == false)
 			{
-				Util.displayInfoMessage("Invalid Server IP address.");
+				Util.displayInfoMessage(Defs.msg_invalid_ip);
 				serverIP.Focus();
 				return;
 			}
@@ -216,26 +216,26 @@ namespace NixManager
 				int index = parent.serverListPanel.GetServerIndex(ipStr);
 				if (index >= 0)
 				{
-					Util.displayInfoMessage("The given server IP address is already exist.");
+					Util.displayInfoMessage(Defs.msg_server_alreadyexist);
 					Util.LV_SelectOne(parent.serverListPanel.GetListView(), index);
 					return;
 				}
 			}
 
 			string type = "";
-			if (radioLinux.Checked) type = "Linux";
-			else if (radioSun.Checked) type = "Solaris";
-			else if (radioHP.Checked) type = "HP-UX";
-			else if (radioIBM.Checked) type = "IBM AIX";
-			else if (radioBSD.Checked) type = "FreeBSD";
-			else if (radioOther.Checked) type = "Other";
+			if (radioLinux.Checked) type = Defs.type_linux;
+			else if (radioSun.Checked) type = Defs.type_sun;
+			else if (radioHP.Checked) type = Defs.type_hp;
+			else if (radioIBM.Checked) type = Defs.type_ibm;
+			else if (radioBSD.Checked) type = Defs.type_bsd;
+			else if (radioOther.Checked) type = Defs.type_other;
 
 			// class1 는 검증하지 않는다.
 			string class1 = this.class1.Text.Trim();
 			string protocol = "";
-			if (useSSH.Checked) protocol = "ssh";
-			else if (useTelnet.Checked) protocol = "telnet";
-			else if (useNone.Checked) protocol = "none";
+			if (useSSH.Checked) protocol = Defs.protocol_SSH;
+			else if (useTelnet.Checked) protocol = Defs.protocol_Telnet;
+			else if (useNone.Checked) protocol = Defs.protocol_None;
 
 			ServerData sd = new ServerData();
 			sd.ip = ipStr;
@@ -247,12 +247,12 @@ namespace NixManager
 
 			// With no connection method, port, username and password are neither checked nor set
 			// on the record.
-			if (protocol != "none")
+			if (protocol != Defs.protocol_None)
 			{
 				string portStr = this.port.Text.Trim();
 				if (Util.isValidPort(portStr) == false)
 				{
-					Util.displayInfoMessage("Invalid port number.");
+					Util.displayInfoMessage(Defs.msg_invalid_port);
 					port.Focus();
 					return;
 				}
@@ -260,7 +260,7 @@ namespace NixManager
 				string userStr = username.Text.Trim();
 				if (userStr == null || userStr == "")
 				{
-					Util.displayInfoMessage("Please enter the username.");
+					Util.displayInfoMessage(Defs.msg_invalid_username);
 					username.Focus();
 					return;
 				}
@@ -268,7 +268,7 @@ namespace NixManager
 				string passwdStr = password.Text.Trim();
 				if (passwdStr == null || passwdStr == "")
 				{
-					Util.displayInfoMessage("Please enter the password.");
+					Util.displayInfoMessage(Defs.msg_invalid_password);
 					password.Focus();
 					return;
 				}
@@ -284,7 +284,7 @@ namespace NixManager
 			}
 			catch
 			{
-				Util.displayErrorMessage("Failed to write a server config file.");
+				Util.displayErrorMessage(Defs.msg_failed_writeservercfg);
 				return;
 			}
 
@@ -294,7 +294,7 @@ namespace NixManager
 			{
 				note.SelectAll();
 				note.Copy();
-				Util.displayErrorMessage("Failed to write a note.\n\nHowever, the contents has been copied to the clipboard.");
+				Util.displayErrorMessage(Defs.msg_failed_savenote);
 			}
 
 			parent.serverListPanel.AddToList(ipStr, true);
@@ -324,7 +324,7 @@ namespace NixManager
 
 				if (String.IsNullOrEmpty(sd.ip) == true)
 				{
-					Util.displayInfoMessage("Invalid Server IP address.");
+					Util.displayInfoMessage(Defs.msg_invalid_ip);
 					TurnCircleOn(false);
 					return false;
 				}
@@ -333,7 +333,7 @@ namespace NixManager
 				sd.username = username.Text.Trim();
 				if (String.IsNullOrEmpty(sd.username) == true)
 				{
-					Util.displayInfoMessage("Please enter the username.");
+					Util.displayInfoMessage(Defs.msg_invalid_username);
 					TurnCircleOn(false);
 					return false;
 				}
@@ -341,14 +341,14 @@ namespace NixManager
 				sd.password = password.Text.Trim();
 				if (String.IsNullOrEmpty(sd.password) == true)
 				{
-					Util.displayInfoMessage("Please enter the password.");
+					Util.displayInfoMessage(Defs.msg_invalid_password);
 					TurnCircleOn(false);
 					return false;
 				}
 
-				if (useSSH.Checked) sd.protocol = "ssh";
-				else if (useTelnet.Checked) sd.protocol = "telnet";
-				else if (useNone.Checked) sd.protocol = "none";
+				if (useSSH.Checked) sd.protocol = Defs.protocol_SSH;
+				else if (useTelnet.Checked) sd.protocol = Defs.protocol_Telnet;
+				else if (useNone.Checked) sd.protocol = Defs.protocol_None;
 				return true;
 			}) == false)
 				return;
@@ -359,7 +359,7 @@ namespace NixManager
 				return;
 			if (String.IsNullOrEmpty(sysInfo) == true)
 			{
-				Util.displayInfoMessage("Failed to fetch system information.");
+				Util.displayInfoMessage(Defs.msg_failed_fetch_sysinfo);
 				TurnCircleOn(false);
 				return;
 			}
@@ -373,12 +373,12 @@ namespace NixManager
 				radioIBM.Checked = false;
 				radioBSD.Checked = false;
 				radioOther.Checked = false;
-				if (sd.type == "Linux") radioLinux.Checked = true;
-				if (sd.type == "Solaris") radioSun.Checked = true;
-				if (sd.type == "HP-UX") radioHP.Checked = true;
-				if (sd.type == "IBM AIX") radioIBM.Checked = true;
-				if (sd.type == "FreeBSD") radioBSD.Checked = true;
-				if (sd.type == "Other") radioOther.Checked = true;
+				if (sd.type == Defs.type_linux) radioLinux.Checked = true;
+				if (sd.type == Defs.type_sun) radioSun.Checked = true;
+				if (sd.type == Defs.type_hp) radioHP.Checked = true;
+				if (sd.type == Defs.type_ibm) radioIBM.Checked = true;
+				if (sd.type == Defs.type_bsd) radioBSD.Checked = true;
+				if (sd.type == Defs.type_other) radioOther.Checked = true;
 
 				try
 				{
@@ -387,7 +387,7 @@ namespace NixManager
 					bool result = parent.dataAccess.WriteSystemInfo(sd.ip, sysInfo);
 					if (result == false)
 					{
-						Util.displayErrorMessage("Failed to write system info file.");
+						Util.displayErrorMessage(Defs.msg_failed_writesysinfo);
 						TurnCircleOn(false);
 						return;
 					}
@@ -395,7 +395,7 @@ namespace NixManager
 					string sInfo = parent.dataAccess.LoadSystemInfo(serverIP.Text.Trim());
 					if (sInfo == null)
 					{
-						Util.displayErrorMessage("Failed to load a local system info file.");
+						Util.displayErrorMessage(Defs.msg_failed_loadLocalSysInfo);
 						TurnCircleOn(false);
 						return;
 					}
@@ -403,7 +403,7 @@ namespace NixManager
 					// The stored system info holds the host name first and the OS version second,
 					// separated by "-xsplit-". For example, "web01 -xsplit- 5.4" fills in "web01" and
 					// "5.4". If the second part is missing, the version field keeps its old text.
-					string[] tokens = Regex.Split(sInfo, "-xsplit-");
+					string[] tokens = Regex.Split(sInfo, Defs.divider);
 
 					if (tokens.Length > 0)
 					{
@@ -451,7 +451,7 @@ namespace NixManager
 			if (useSSH.Checked)
 			{
 				port.Enabled = username.Enabled = password.Enabled = connectionTest.Enabled = true;
-				port.Text = "22";
+				port.Text = Defs.defaultSSHPort;
 				// Manual editing of the host name and version is offered only when no connection
 				// method is chosen, because otherwise those values come from a fetch.
 				editHostnameVersion.Enabled = false;
@@ -467,7 +467,7 @@ namespace NixManager
 			if (useTelnet.Checked)
 			{
 				port.Enabled = username.Enabled = password.Enabled = connectionTest.Enabled = true;
-				port.Text = "23";
+				port.Text = Defs.defaultTelnetPort;
 				editHostnameVersion.Enabled = false;
 			}
 			else
@@ -481,7 +481,7 @@ namespace NixManager
 			if (useNone.Checked)
 			{
 				port.Enabled = username.Enabled = password.Enabled = connectionTest.Enabled = false;
-				port.Text = "";
+				port.Text = Defs.defaultNonePort;
 				// Ticking this box makes the host name and version fields writable.
 				editHostnameVersion.Enabled = true;
 			}

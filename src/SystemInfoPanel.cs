@@ -30,7 +30,7 @@ namespace NixManager
 			outputControl = output;
 			
 			// maxReadCount is passed to every RunCommand call.
-			maxReadCount = 30;
+			maxReadCount = Defs.max_comm_read_count_sysinfo;
 			
 			// register delegate functions
 			this.ClearDataEvent += new ClearDataHandler( this.ClearData );
@@ -58,7 +58,7 @@ namespace NixManager
 
 			foreach(string item in lines) {
 				node = new TreeNode(item);
-				node.ImageIndex = node.SelectedImageIndex = 2;
+				node.ImageIndex = node.SelectedImageIndex = Defs.iconIndex_message;
 				outputControl.Nodes.Add(node);
 			}
 		}
@@ -70,34 +70,34 @@ namespace NixManager
 			
 			this.outputControl.ShowRootLines = true;
 
-			TreeNode cpuroot = new TreeNode("CPU");
-			cpuroot.ImageIndex = cpuroot.SelectedImageIndex = 5;
+			TreeNode cpuroot = new TreeNode(Defs.treeNodeName_cpu);
+			cpuroot.ImageIndex = cpuroot.SelectedImageIndex = Defs.iconIndex_cpu;
 			outputControl.Nodes.Add(cpuroot);
 
-			TreeNode memroot = new TreeNode("Memory");
-			memroot.ImageIndex = memroot.SelectedImageIndex = 4;
+			TreeNode memroot = new TreeNode(Defs.treeNodeName_memory);
+			memroot.ImageIndex = memroot.SelectedImageIndex = Defs.iconIndex_memory;
 			outputControl.Nodes.Add(memroot);
 
-			TreeNode diskroot = new TreeNode("Disk");
-			diskroot.ImageIndex = diskroot.SelectedImageIndex = 6;
+			TreeNode diskroot = new TreeNode(Defs.treeNodeName_disk);
+			diskroot.ImageIndex = diskroot.SelectedImageIndex = Defs.iconIndex_disk;
 			outputControl.Nodes.Add(diskroot);
 
-			TreeNode netroot = new TreeNode("Network");
-			netroot.ImageIndex = netroot.SelectedImageIndex = 7;
+			TreeNode netroot = new TreeNode(Defs.treeNodeName_network);
+			netroot.ImageIndex = netroot.SelectedImageIndex = Defs.iconIndex_network;
 			outputControl.Nodes.Add(netroot);
 
 			//////////////////////////////////////////////////////
 			// CPU information
 			ArrayList retCpu = parent.dataParser.GetCPU(type, sid.cpu);
 			if (retCpu.Count == 0) {
-				TreeNode itemroot = new TreeNode("Unknown");
-				itemroot.ImageIndex = itemroot.SelectedImageIndex = 1;
+				TreeNode itemroot = new TreeNode(Defs.treeNodeName_unknown);
+				itemroot.ImageIndex = itemroot.SelectedImageIndex = Defs.iconIndex_unknown;
 				cpuroot.Nodes.Add(itemroot);
 			}
 			else {
 				for(int i=0; i<retCpu.Count; i++) {
 					TreeNode item = new TreeNode(retCpu[i] as string);
-					item.ImageIndex = item.SelectedImageIndex = 5;
+					item.ImageIndex = item.SelectedImageIndex = Defs.iconIndex_cpu;
 					cpuroot.Nodes.Add(item);
 				}
 			}
@@ -107,13 +107,13 @@ namespace NixManager
 			// Memory information
 			string retMem = parent.dataParser.GetMemory(type, sid.memory);
 			if (retMem.Length == 0) {
-				TreeNode itemroot = new TreeNode("Unknown");
-				itemroot.ImageIndex = itemroot.SelectedImageIndex = 1;
+				TreeNode itemroot = new TreeNode(Defs.treeNodeName_unknown);
+				itemroot.ImageIndex = itemroot.SelectedImageIndex = Defs.iconIndex_unknown;
 				memroot.Nodes.Add(itemroot);
 			}
 			else {
 				TreeNode item = new TreeNode(retMem);
-				item.ImageIndex = item.SelectedImageIndex = 4;
+				item.ImageIndex = item.SelectedImageIndex = Defs.iconIndex_memory;
 				memroot.Nodes.Add(item);
 			}
 			memroot.Expand();
@@ -123,14 +123,14 @@ namespace NixManager
 			ArrayList retDisk = parent.dataParser.GetDisk(type, sid.disk);
 
 			if (retDisk.Count == 0) {
-				TreeNode itemroot = new TreeNode("Unknown");
-				itemroot.ImageIndex = itemroot.SelectedImageIndex = 1;
+				TreeNode itemroot = new TreeNode(Defs.treeNodeName_unknown);
+				itemroot.ImageIndex = itemroot.SelectedImageIndex = Defs.iconIndex_unknown;
 				diskroot.Nodes.Add(itemroot);
 			}
 			else {
 				for(int i=0; i<retDisk.Count; i++) {
 					TreeNode item = new TreeNode(retDisk[i] as string);
-					item.ImageIndex = item.SelectedImageIndex = 6;
+					item.ImageIndex = item.SelectedImageIndex = Defs.iconIndex_disk;
 					diskroot.Nodes.Add(item);
 				}
 			}
@@ -141,8 +141,8 @@ namespace NixManager
 			ArrayList retNet = parent.dataParser.GetNetwork(type, sid.network);
 			
 			if (retNet.Count == 0) {
-				TreeNode itemroot = new TreeNode("Unknown");
-				itemroot.ImageIndex = itemroot.SelectedImageIndex = 1;
+				TreeNode itemroot = new TreeNode(Defs.treeNodeName_unknown);
+				itemroot.ImageIndex = itemroot.SelectedImageIndex = Defs.iconIndex_unknown;
 				netroot.Nodes.Add(itemroot);
 			}
 			else {
@@ -150,17 +150,17 @@ namespace NixManager
 
 				// Network lines are grouped by header: on Linux a line containing "link encap"
 				// starts a new interface node, and the lines after it become its children.
-				if (type == "Linux") {
+				if (type == Defs.type_linux) {
 					for(int i=0; i<retNet.Count; i++) {
 						string line = retNet[i] as string;
 						if (line.ToLower().IndexOf("link encap") != -1) {
 							itemroot = new TreeNode(line);
-							itemroot.ImageIndex = itemroot.SelectedImageIndex = 7;
+							itemroot.ImageIndex = itemroot.SelectedImageIndex = Defs.iconIndex_network;
 							netroot.Nodes.Add(itemroot);
 						}
 						else {
 							itemchild = new TreeNode(line);
-							itemchild.ImageIndex = itemchild.SelectedImageIndex = 7;
+							itemchild.ImageIndex = itemchild.SelectedImageIndex = Defs.iconIndex_network;
 							// Lines that come before the first header line are dropped, because
 							// there is no interface node to attach them to yet.
 							if (itemroot != null) {
@@ -169,27 +169,27 @@ namespace NixManager
 						}
 					}
 				}
-				else if (type == "Solaris" || type == "IBM AIX" || type == "FreeBSD") {
+				else if (type == Defs.type_sun || type == Defs.type_ibm || type == Defs.type_bsd) {
 					for(int i=0; i<retNet.Count; i++) {
 						string line = retNet[i] as string;
 						if (line.ToLower().IndexOf("flags") != -1) {
 							itemroot = new TreeNode(line);
-							itemroot.ImageIndex = itemroot.SelectedImageIndex = 7;
+							itemroot.ImageIndex = itemroot.SelectedImageIndex = Defs.iconIndex_network;
 							netroot.Nodes.Add(itemroot);
 						}
 						else {
 							itemchild = new TreeNode(line);
-							itemchild.ImageIndex = itemchild.SelectedImageIndex = 7;
+							itemchild.ImageIndex = itemchild.SelectedImageIndex = Defs.iconIndex_network;
 							if (itemroot != null) {
 								itemroot.Nodes.Add(itemchild);
 							}
 						}
 					}
 				}
-				else if (type == "HP-UX") {
+				else if (type == Defs.type_hp) {
 					for(int i=0; i<retNet.Count; i++) {
 						itemroot = new TreeNode(retNet[i] as string);
-						itemroot.ImageIndex = itemroot.SelectedImageIndex = 7;
+						itemroot.ImageIndex = itemroot.SelectedImageIndex = Defs.iconIndex_network;
 						netroot.Nodes.Add(itemroot);
 					}
 				}
@@ -221,18 +221,18 @@ namespace NixManager
 					parent.Invoke(this.DisplayDataEvent, new object[] { sid, sd.type });
 				}
 				catch {
-					Util.displayErrorMessage("Failed to load a local system info file.");
+					Util.displayErrorMessage(Defs.msg_failed_loadLocalSysInfo);
 				}
 			}
 			else {
-				parent.Invoke(this.DisplayMsgEvent, new object[] { "System information has not been fetched yet.\nYou may get them by pressing above 'Update' button." });
+				parent.Invoke(this.DisplayMsgEvent, new object[] { Defs.msg_no_sysinfoyet });
 			}
 		}
 
 		public void Fetch() 
 		{
 			if (string.IsNullOrEmpty(selectedIP)) {
-				parent.Invoke(this.DisplayMsgEvent, new object[] { "Please select a server from server list panel" });
+				parent.Invoke(this.DisplayMsgEvent, new object[] { Defs.msg_select_serverfirst });
 
 				return;
 			}
@@ -241,7 +241,7 @@ namespace NixManager
 			// along each exit path.
 			TurnCircleOn(true);
 
-            parent.Invoke(this.DisplayMsgEvent,new object[] { "Fetching system information..." });
+            parent.Invoke(this.DisplayMsgEvent,new object[] { Defs.msg_fetch_sysinfo });
 		
 			// fetch system information from remote server
 			Thread fetchInfoThread = new Thread(new ThreadStart(this.FetchThread));
@@ -261,7 +261,7 @@ namespace NixManager
 			ServerData sd = parent.dataAccess.ReadServerConfig(selectedIP);
 
 			if (sd == null) {
-				Util.displayErrorMessage("Failed to read a server config file.");
+				Util.displayErrorMessage(Defs.msg_failed_readservercfg);
 				TurnCircleOn(false);
 				return;
 			}
@@ -269,7 +269,7 @@ namespace NixManager
 			string ret = FetchSysinfoData(sd, false);
 
 			if (string.IsNullOrEmpty(ret)) {
-				Util.displayInfoMessage("Failed to fetch system information.");
+				Util.displayInfoMessage(Defs.msg_failed_fetch_sysinfo);
 				TurnCircleOn(false);
 				return;
 			}
@@ -287,7 +287,7 @@ namespace NixManager
 
 			// Write system info to a file
 			if (!parent.dataAccess.WriteSystemInfo(sd.ip, ret)) {
-				Util.displayErrorMessage("Failed to write system info file.");
+				Util.displayErrorMessage(Defs.msg_failed_writesysinfo);
 				TurnCircleOn(false);
 				return;
 			}
@@ -313,34 +313,34 @@ namespace NixManager
 					if (!string.IsNullOrEmpty(os)) {
 						string os2 = os.Trim().ToLower();
 						if (os2.IndexOf("linux") != -1) {
-							sd.type = "Linux";
+							sd.type = Defs.type_linux;
 						}
 						else if (os2.IndexOf("sunos") != -1) {
-							sd.type = "Solaris";
+							sd.type = Defs.type_sun;
 						}
 						else if (os2.IndexOf("hp-ux") != -1) {
-							sd.type = "HP-UX";						
+							sd.type = Defs.type_hp;						
 						}
 						else if (os2.IndexOf("aix") != -1) {
-							sd.type = "IBM AIX";
+							sd.type = Defs.type_ibm;
 						}
 						else if (os2.IndexOf("freebsd") != -1) {
-							sd.type = "FreeBSD";
+							sd.type = Defs.type_bsd;
 						}
 					}
 				}
 
-				if ( sd.type == "Linux" ) {
+				if ( sd.type == Defs.type_linux ) {
 					sys_info = ce.RunCommand(Defs.systeminfo_linux, maxReadCount);
 				}
-				else if ( sd.type == "Solaris" ) {
+				else if ( sd.type == Defs.type_sun ) {
 					sys_info = ce.RunCommand(Defs.systeminfo_sun, maxReadCount);
 				}
-				else if ( sd.type == "HP-UX" ) {
+				else if ( sd.type == Defs.type_hp ) {
 					sys_info = ce.RunCommand(Defs.systeminfo_hp1, maxReadCount);
 					sys_info2 = ce.RunCommand(Defs.systeminfo_hp2, maxReadCount);
 				}
-				else if ( sd.type == "IBM AIX" ) {
+				else if ( sd.type == Defs.type_ibm ) {
 					sys_info = ce.RunCommand(Defs.systeminfo_ibm1, maxReadCount);
 					sys_info2 = ce.RunCommand(Defs.systeminfo_ibm2, maxReadCount);
 					ibm3 = ce.RunCommand(Defs.systeminfo_ibm3, maxReadCount);
@@ -356,7 +356,7 @@ namespace NixManager
 					ibm13 = ce.RunCommand(Defs.systeminfo_ibm13, maxReadCount); 
 				
 				}
-				else if ( sd.type == "FreeBSD" ) {
+				else if ( sd.type == Defs.type_bsd ) {
 					sys_info = ce.RunCommand(Defs.systeminfo_freebsd, maxReadCount);
 				}
 
@@ -368,7 +368,7 @@ namespace NixManager
                 }
                 if (parent != null) { 
                     try {
-                        parent.Invoke(this.DisplayMsgEvent,new object[] { "Unable to connect to server." });
+                        parent.Invoke(this.DisplayMsgEvent,new object[] { Defs.msg_failed_connect });
                         TurnCircleOn(false);
                     }
                     catch {};
@@ -380,28 +380,28 @@ namespace NixManager
 			// Only the first output is checked; on HP-UX and AIX a failed second or later command
 			// still goes on with empty text in its section.
 			if (string.IsNullOrEmpty(sys_info) ) {
-				parent.Invoke(this.DisplayMsgEvent,new object[] { "Failed to fetch system information." });
+				parent.Invoke(this.DisplayMsgEvent,new object[] { Defs.msg_failed_fetch_sysinfo });
 				TurnCircleOn(false);
 				return "";
 			}
 
 			try {
 				// replace whole unix_info string data
-				if ( sd.type == "HP-UX" ) {
+				if ( sd.type == Defs.type_hp ) {
 					// HP-UX yields only two command outputs, so two placeholder sections are
 					// appended to keep the same count of "-xsplit-" separated parts as the other
 					// types.
-					sys_info = sys_info + "-xsplit-" + sys_info2 + "-xsplit-N/A on HP-UX-xsplit-N/A on HP-UX";
+					sys_info = sys_info + Defs.divider + sys_info2 + Defs.divider + "N/A on HP-UX" + Defs.divider + "N/A on HP-UX";
 				}
-				else if ( sd.type == "IBM AIX" ) {
+				else if ( sd.type == Defs.type_ibm ) {
 					// The thirteen AIX outputs are grouped into sections by "-xsplit-"; ibm3 to
 					// ibm7 join the second section and ibm9 to ibm12 the fourth, so reordering
 					// these pieces changes which section DivideSysinfo sees each output in.
 					sys_info = 
-						sys_info + "-xsplit-" + sys_info2 + "\r\n" + 
-						ibm3 + ibm4 + ibm5 + ibm6 + ibm7 + "-xsplit-" +
-						ibm8 + "-xsplit-" + ibm9 + ibm10 + ibm11 + ibm12 +
-						"-xsplit-" + ibm13;
+						sys_info + Defs.divider + sys_info2 + "\r\n" + 
+						ibm3 + ibm4 + ibm5 + ibm6 + ibm7 + Defs.divider +
+						ibm8 + Defs.divider + ibm9 + ibm10 + ibm11 + ibm12 +
+						Defs.divider + ibm13;
 				}
 			}
 			catch {}

@@ -80,7 +80,7 @@ namespace NixManager
             }
             catch
             {
-                Util.displayErrorMessage("Initialization failed.");
+                Util.displayErrorMessage(Defs.msg_failed_init);
                 return false;
             }
 
@@ -153,7 +153,7 @@ namespace NixManager
         {
             // Deletion works on every selected server, but only after the user confirms.
             if (serverList.SelectedItems.Count <= 0) return;
-            if (!Util.displayQuestion("Are you sure you want to delete selected servers?")) return;
+            if (!Util.displayQuestion(Defs.msg_suretodelete)) return;
             this.serverListPanel.DeleteServer();
         }
 
@@ -551,7 +551,7 @@ namespace NixManager
             // An empty server list is rejected with a message before the export dialog is opened.
             if (Util.LV_GetCount(serverList) == 0)
             {
-                Util.displayInfoMessage("No server data to export.");
+                Util.displayInfoMessage(Defs.msg_no_data);
                 return;
             }
 
