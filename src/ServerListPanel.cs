@@ -51,7 +51,7 @@ namespace NixManager
 
             for ( int i = start; i < listView.Items.Count; i++ ) {
                 // get ipaddr to read sysinfo file or note file
-                string ipaddr = listView.Items[i].SubItems[0].Text;
+                string ipaddr = listView.Items[i].SubItems[Defs.subItems_ip].Text;
                 // The column count is taken from the first row. Every row is built with the same
                 // five subitems, so the count matches.
                 for (int j = 0; j < listView.Items[0].SubItems.Count; j++) {
@@ -91,7 +91,7 @@ namespace NixManager
 
             }
 
-            Util.displayInfoMessage("Not found.");
+            Util.displayInfoMessage(Defs.msg_find_not_found);
             return;
         }
 
@@ -146,12 +146,12 @@ namespace NixManager
             // past the end throws, and the per-item catch skips that slot.
             for ( int i = 0; i < 3; i++ ) {
                 try {
-                    string[] arr = Regex.Split(fi[i].Name.ToString(), ".cfg");
+                    string[] arr = Regex.Split(fi[i].Name, ".cfg");
 
                     AddToList(arr[0], false);
                     // Re-sorts by column 1 (Type) after each add. Because ColumnClick toggles on a
                     // repeated column, the direction alternates between adds.
-                    ColumnClickEventArgs e = new ColumnClickEventArgs(1);
+                    ColumnClickEventArgs e = new ColumnClickEventArgs(Defs.subItems_type);
                     this.ColumnClick(e);
                 }
                 catch {
@@ -190,23 +190,23 @@ namespace NixManager
         // server
 
         private int GetStateImageIndex(string type) {
-            if (type == "FreeBSD") {
-                return 5;
+            if (type == Defs.type_bsd) {
+                return Defs.state_image_index_bsd;
             }
-            else if (type == "HP-UX") {
-                return 3;
+            else if (type == Defs.type_hp) {
+                return Defs.state_image_index_hp;
             }
-            else if (type == "Solaris") {
-                return 2;
+            else if (type == Defs.type_sun) {
+                return Defs.state_image_index_sun;
             }
-            else if (type == "Linux") {
-                return 1;
+            else if (type == Defs.type_linux) {
+                return Defs.state_image_index_linux;
             }
-            else if (type == "IBM AIX") {
-                return 4;
+            else if (type == Defs.type_ibm) {
+                return Defs.state_image_index_ibm;
             }
             else {
-                return 0;
+                return Defs.state_image_index_other;
             }
         }
         /// <summary>
@@ -230,18 +230,18 @@ namespace NixManager
             // A missing or unreadable config shows an error and leaves the list unchanged.
             ServerData svr = parent.dataAccess.ReadServerConfig(ipaddr);
             if (svr == null) {
-                Util.displayErrorMessage("Failed to read a server config file.");
+                Util.displayErrorMessage(Defs.msg_failed_readservercfg);
                 return;
             }
 
             ListViewItem newitem = null;
             try {
                 if (lvi != null) {
-                    lv.Items[lvi.Index].SubItems[0].Text = svr.ip;
-                    lv.Items[lvi.Index].SubItems[1].Text = svr.type;
-                    lv.Items[lvi.Index].SubItems[2].Text = svr.class1;
-                    lv.Items[lvi.Index].SubItems[3].Text = svr.hostname;
-                    lv.Items[lvi.Index].SubItems[4].Text = svr.version;
+                    lv.Items[lvi.Index].SubItems[Defs.subItems_ip].Text = svr.ip;
+                    lv.Items[lvi.Index].SubItems[Defs.subItems_type].Text = svr.type;
+                    lv.Items[lvi.Index].SubItems[Defs.subItems_class1].Text = svr.class1;
+                    lv.Items[lvi.Index].SubItems[Defs.subItems_hostname].Text = svr.hostname;
+                    lv.Items[lvi.Index].SubItems[Defs.subItems_version].Text = svr.version;
                     lv.Items[lvi.Index].StateImageIndex = GetStateImageIndex(svr.type);
                 }
                 else {
@@ -339,12 +339,12 @@ namespace NixManager
                 return;
             }
             try {
-                listView.Items[index].SubItems[3].Text = hostname;
+                listView.Items[index].SubItems[Defs.subItems_hostname].Text = hostname;
             }
             catch {
             }
             try {
-                listView.Items[index].SubItems[4].Text = version;
+                listView.Items[index].SubItems[Defs.subItems_version].Text = version;
             }
             catch {
             }
@@ -353,7 +353,7 @@ namespace NixManager
             // rewritten.
             ServerData svr = parent.dataAccess.ReadServerConfig(ipaddr);
             if (svr == null) {
-                Util.displayErrorMessage("Failed to read a server config file.");
+                Util.displayErrorMessage(Defs.msg_failed_readservercfg);
                 return;
             }
             svr.hostname = hostname;
@@ -368,7 +368,7 @@ namespace NixManager
             if (index < 0) {
                 return;
             }
-            Clipboard.SetText(listView.Items[index].SubItems[0].Text);
+            Clipboard.SetText(listView.Items[index].SubItems[Defs.subItems_ip].Text);
         }
 
         public void CopyHostname() {
@@ -376,7 +376,7 @@ namespace NixManager
             if (index < 0) {
                 return;
             }
-            Clipboard.SetText(listView.Items[index].SubItems[3].Text);
+            Clipboard.SetText(listView.Items[index].SubItems[Defs.subItems_hostname].Text);
         }
 
         public void CopyVersion() {
@@ -384,7 +384,7 @@ namespace NixManager
             if (index < 0) {
                 return;
             }
-            Clipboard.SetText(listView.Items[index].SubItems[4].Text);
+            Clipboard.SetText(listView.Items[index].SubItems[Defs.subItems_version].Text);
         }
 
         public void CopyAll() {
