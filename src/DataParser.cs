@@ -1,10 +1,6 @@
 using System;
-using System.Resources;
 using System.Collections;
 using System.Text.RegularExpressions;
-using System.Windows.Forms;
-using System.Management ;
-using Tamir.SharpSsh ;
 
 namespace NixManager
 {
@@ -15,11 +11,11 @@ namespace NixManager
             SysinfoData sysInfo = new SysinfoData();
             // The remote output is expected as fields separated by the literal marker "-xsplit-".
             // Missing trailing fields stay unset.
-            string [] args = Regex.Split(data,"-xsplit-");
+            string [] args = Regex.Split(data,Defs.divider);
             // HP-UX gives CPU and memory in a single field, split here by Util.TwoLineSplit. That
             // makes one fewer field than the default layout, so disk and network sit at indexes 3
             // and 4.
-            if(type == "HP-UX")
+            if(type == Defs.type_hp)
             {
                 if (args.Length > 0)
                 {
@@ -50,7 +46,7 @@ namespace NixManager
                     sysInfo.network = args[4].Trim();           // Network
                 }
             }
-            else if (type == "FreeBSD")
+            else if (type == Defs.type_bsd)
             {
                 if (args.Length > 0)
                 {
@@ -109,14 +105,13 @@ namespace NixManager
         public ArrayList GetCPU(string type, string cpuData)
         {
             ArrayList res = new ArrayList();
-            string a = cpuData;
             int i;
 
-            if (string.IsNullOrEmpty(a))
+            if (string.IsNullOrEmpty(cpuData))
             {
                 return res;
             }
-            if (type == "Linux")
+            if (type == Defs.type_linux)
             {
                 i = 0;
                 while (true)
@@ -124,14 +119,14 @@ namespace NixManager
                     // Lowercasing on each pass copies the whole string every time. The match index
                     // is still valid in the original because ToLower keeps the length the same
                     // here.
-                    i = a.ToLower().IndexOf("model name", i);
+                    i = cpuData.ToLower().IndexOf("model name", i);
                     if (i < 0)
                     {
                         break;
                     }
 
                     i = i + "model name".Length;
-                    i = a.IndexOf(":", i);
+                    i = cpuData.IndexOf(":", i);
                     if (i < 0)
                     {
                         break;
@@ -143,7 +138,7 @@ namespace NixManager
                     {
                         // Collects characters up to the end of the line, or of the text when the
                         // last model name has no newline after it.
-                        if (i >= a.Length || a[i] == '\n')
+                        if (i >= cpuData.Length || cpuData[i] == '\n')
                         {
                             str_result = str_result.Trim();
                             res.Add(str_result);
@@ -151,7 +146,7 @@ namespace NixManager
                         }
                         try
                         {
-                            str_result = str_result + a[i];
+                            str_result = str_result + cpuData[i];
                         }
                         catch
                         {
@@ -162,9 +157,9 @@ namespace NixManager
                     }
                 }
             }
-            else if (type == "Solaris")
+            else if (type == Defs.type_sun)
             {
-                string[] data = Util.OneLineSplit(a);
+                string[] data = Util.OneLineSplit(cpuData);
                 foreach (string s in data)
                 {
                     string str = s.Trim();
@@ -185,9 +180,9 @@ namespace NixManager
                     }
                 }
             }
-            else if (type == "IBM AIX")
+            else if (type == Defs.type_ibm)
             {
-                string[] data = Util.OneLineSplit(a);
+                string[] data = Util.OneLineSplit(cpuData);
                 for (i = 0; i < data.Length; i++)
                 {
                     // The first two lines are kept as they are. After that, only lines containing
@@ -216,9 +211,9 @@ namespace NixManager
                     }
                 }
             }
-            else if (type == "HP-UX")
+            else if (type == Defs.type_hp)
             {
-                string[] data = Util.OneLineSplit(a);
+                string[] data = Util.OneLineSplit(cpuData);
                 for (i = 0; i < data.Length; i++)
                 {
                     if (!data[i].ToLower().StartsWith("cpu info:"))
@@ -227,9 +222,9 @@ namespace NixManager
                     }
                 }
             }
-            else if (type == "FreeBSD")
+            else if (type == Defs.type_bsd)
             {
-                string[] data = Util.OneLineSplit(a);
+                string[] data = Util.OneLineSplit(cpuData);
                 for (i = 0; i < data.Length; i++)
                 {
                     // Keeps only the hw.model and hw.ncpu lines, whole, as "key: value".
@@ -247,23 +242,22 @@ namespace NixManager
         public string GetMemory(string type, string memoryData)
         {
             string res = "";
-            string a = memoryData;
             int i;
 
-            if (string.IsNullOrEmpty(a))
+            if (string.IsNullOrEmpty(memoryData))
             {
                 return res;
             }
 
-            if (type == "Linux")
+            if (type == Defs.type_linux)
             {
-                i = a.ToLower().IndexOf("memtotal");
+                i = memoryData.ToLower().IndexOf("memtotal");
                 if (i < 0)
                 {
                     return "";
                 }
                 i = i + "memtotal".Length;
-                i = a.IndexOf(":", i);
+                i = memoryData.IndexOf(":", i);
                 if (i < 0)
                 {
                     return "";
@@ -275,11 +269,11 @@ namespace NixManager
                     // out-of-range exception returns what has been gathered.
                     while (true)
                     {
-                        if (a[i] == '\n')
+                        if (memoryData[i] == '\n')
                         {
                             return res.Trim();
                         }
-                        res = res + a[i];
+                        res = res + memoryData[i];
                         i++;
                     }
                 }
@@ -288,15 +282,15 @@ namespace NixManager
                     return res.Trim();
                 }
             }
-            else if(type == "Solaris" || type == "IBM AIX")
+            else if(type == Defs.type_sun || type == Defs.type_ibm)
             {
-                i = a.ToLower().IndexOf("memory size");
+                i = memoryData.ToLower().IndexOf("memory size");
                 if (i < 0)
                 {
                     return "";
                 }
                 i = i + "memory size".Length;
-                i = a.IndexOf(":", i);
+                i = memoryData.IndexOf(":", i);
                 if (i < 0)
                 {
                     return "";
@@ -306,11 +300,11 @@ namespace NixManager
                 {
                     while (true)
                     {
-                        if (a[i] == '\n')
+                        if (memoryData[i] == '\n')
                         {
                             return res.Trim();
                         }
-                        res = res + a[i];
+                        res = res + memoryData[i];
                         i++;
                     }
                 }
@@ -319,11 +313,11 @@ namespace NixManager
                     return res.Trim();
                 }
             }
-            else if (type == "HP-UX")
+            else if (type == Defs.type_hp)
             {
                 // Matches "Memory:" or "memory:". The text after it is returned up to the end of
                 // the data, not just that line.
-                i = a.ToLower().IndexOf("emory:");
+                i = memoryData.ToLower().IndexOf("emory:");
                 if (i < 0)
                 {
                     // HP-UX returns null when the marker is missing, but the other types return ""
@@ -332,11 +326,11 @@ namespace NixManager
                 }
                 i = i + "emory:".Length;
 
-                res = a.Substring(i, a.Length - i).Trim();
+                res = memoryData.Substring(i, memoryData.Length - i).Trim();
             }
-            else if (type == "FreeBSD")
+            else if (type == Defs.type_bsd)
             {
-                string[] data = Util.OneLineSplit(a);
+                string[] data = Util.OneLineSplit(memoryData);
                 for (i = 0; i < data.Length; i++)
                 {
                     // If there are several hw.physmem lines, the last one wins.
@@ -353,16 +347,15 @@ namespace NixManager
         public ArrayList GetDisk(string type, string diskData)
         {
             ArrayList res = new ArrayList();
-            string data = diskData;
 
-            if (string.IsNullOrEmpty(data))
+            if (string.IsNullOrEmpty(diskData))
             {
                 return res;
             }
 
-            if(type == "Linux")
+            if(type == Defs.type_linux)
             {
-                string[] lines = Util.OneLineSplit(data);
+                string[] lines = Util.OneLineSplit(diskData);
                 if (lines.Length == 0)
                 {
                     return res;
@@ -400,9 +393,9 @@ namespace NixManager
                     }
                 }
             }
-            else if(type == "Solaris")
+            else if(type == Defs.type_sun)
             {
-                string [] ln = Util.OneLineSplit(data);
+                string [] ln = Util.OneLineSplit(diskData);
                 if (ln.Length == 0)
                 {
                     return res;
@@ -438,9 +431,9 @@ namespace NixManager
                     }
                 }
             }
-            else if (type == "IBM AIX")
+            else if (type == Defs.type_ibm)
             {
-                string[] lines = Util.OneLineSplit(data);
+                string[] lines = Util.OneLineSplit(diskData);
                 foreach (string s in lines)
                 {
                     string str = s.Trim();
@@ -468,13 +461,13 @@ namespace NixManager
                     }
                 }
             }
-            else if(type == "HP-UX")
+            else if(type == Defs.type_hp)
             {
-                res.Add(data.Trim());
+                res.Add(diskData.Trim());
             }
-            else if (type == "FreeBSD")
+            else if (type == Defs.type_bsd)
             {
-                string[] lines = Util.OneLineSplit(data.Trim());
+                string[] lines = Util.OneLineSplit(diskData.Trim());
                 for (int i = 0; i < lines.Length; i++)
                 {
                     res.Add(lines[i].Trim());
@@ -487,19 +480,18 @@ namespace NixManager
         public ArrayList GetNetwork(string type, string networkData)
         {
             ArrayList res = new ArrayList();
-            string str = networkData;
 
-            if (string.IsNullOrEmpty(str))
+            if (string.IsNullOrEmpty(networkData))
             {
                 return res;
             }
 
-            if(type == "Linux")
+            if(type == Defs.type_linux)
             {
                 // Util.TwoLineSplit is assumed to split the text into blocks, one per interface.
                 // Only the first four lines of blocks that have at least four lines are added, so
                 // the output is flattened into a single list.
-                string[] lines = Util.TwoLineSplit(str);
+                string[] lines = Util.TwoLineSplit(networkData);
                 if (lines.Length == 0)
                 {
                     return res;
@@ -526,17 +518,17 @@ namespace NixManager
                     }
                 }
             }
-            else if(type == "Solaris" || type == "IBM AIX" || type == "FreeBSD")
+            else if(type == Defs.type_sun || type == Defs.type_ibm || type == Defs.type_bsd)
             {
-                string[] lines = Util.OneLineSplit(str);
+                string[] lines = Util.OneLineSplit(networkData);
                 for (int i = 0; i < lines.Length; i++)
                 {
                     res.Add(lines[i].Trim());
                 }
             }
-            else if(type == "HP-UX" )
+            else if(type == Defs.type_hp )
             {
-                res.Add(str.Trim());
+                res.Add(networkData.Trim());
             }
             
             return res;
