@@ -290,7 +290,7 @@ namespace NixManager
             this.serverListContextEdit.Name = "serverListContextEdit";
             this.serverListContextEdit.Size = new System.Drawing.Size(122, 22);
             this.serverListContextEdit.Text = "Edit...";
-            this.serverListContextEdit.Click += new System.EventHandler(this.editToolStripMenuItem2_Click);
+            this.serverListContextEdit.Click += new System.EventHandler(this.serverListContextEdit_Click);
             // 
             // toolStripSeparator6
             // 
@@ -304,7 +304,7 @@ namespace NixManager
             this.serverListContextDelete.Name = "serverListContextDelete";
             this.serverListContextDelete.Size = new System.Drawing.Size(122, 22);
             this.serverListContextDelete.Text = "Delete...";
-            this.serverListContextDelete.Click += new System.EventHandler(this.deleteToolStripMenuItem1_Click);
+            this.serverListContextDelete.Click += new System.EventHandler(this.serverListContextDelete_Click);
             // 
             // serverTypeIcons
             // 
@@ -470,7 +470,7 @@ namespace NixManager
             this.exportData.Name = "exportData";
             this.exportData.Size = new System.Drawing.Size(23, 22);
             this.exportData.Text = "Export Data...";
-            this.exportData.Click += new System.EventHandler(this.exportExcel_Click);
+            this.exportData.Click += new System.EventHandler(this.exportData_Click);
             // 
             // splitContainer1
             // 

@@ -141,7 +141,7 @@ namespace NixManager
             }
         }
 
-        private void editToolStripMenuItem2_Click(object sender, EventArgs e)
+        private void serverListContextEdit_Click(object sender, EventArgs e)
         {
             // Editing requires exactly one selected server. Double-click and the toolbar edit
             // button also route here, so they get the same check.
@@ -149,7 +149,7 @@ namespace NixManager
             serverListPanel.EditServer();
         }
 
-        private void deleteToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void serverListContextDelete_Click(object sender, EventArgs e)
         {
             // Deletion works on every selected server, but only after the user confirms.
             if (serverList.SelectedItems.Count <= 0) return;
@@ -269,17 +269,17 @@ namespace NixManager
 
         private void serverList_DoubleClick(object sender, EventArgs e)
         {
-            editToolStripMenuItem2_Click(sender, e);
+            serverListContextEdit_Click(sender, e);
         }
 
         private void server_edit_Click(object sender, EventArgs e)
         {
-            editToolStripMenuItem2_Click(sender, e);
+            serverListContextEdit_Click(sender, e);
         }
 
         private void server_delete_Click(object sender, EventArgs e)
         {
-            deleteToolStripMenuItem1_Click(sender, e);
+            serverListContextDelete_Click(sender, e);
         }
 
         private void serverListFind_Click(object sender, EventArgs e)
@@ -546,7 +546,7 @@ namespace NixManager
             this.systemInfoPanel.OpenNewPanel();
         }
 
-        private void exportExcel_Click(object sender, EventArgs e)
+        private void exportData_Click(object sender, EventArgs e)
         {
             // An empty server list is rejected with a message before the export dialog is opened.
             if (Util.LV_GetCount(serverList) == 0)
