@@ -17,7 +17,7 @@ namespace NixManager
 
     private void textBox_KeyDown(object sender, KeyEventArgs e)
     {
-      if (e.Control == true && e.KeyValue == 65)
+      if (e.Control == true && e.KeyCode == Keys.A)
       {
         textBox.SelectAll();
       }

@@ -503,9 +503,8 @@ namespace NixManager
 
 		void note_KeyDown(object sender, KeyEventArgs e)
 		{
-			// 0x41 is the key code for A. A multiline TextBox does not handle Ctrl+A by itself, so
-			// select-all is done here.
-			if (e.Control == true && e.KeyValue == 0x41)
+			// A multiline TextBox does not handle Ctrl+A by itself, so select-all is done here.
+			if (e.Control == true && e.KeyCode == Keys.A)
 			{
 				note.SelectAll();
 			}

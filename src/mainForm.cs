@@ -479,21 +479,20 @@ namespace NixManager
 
             if (e.Control)
             {
-                // KeyValue holds the virtual-key code: 17 is the Ctrl key pressed on its own, 67
-                // is C and 65 is A. Ctrl alone, Ctrl+C and Ctrl+A leave the text unchanged, so
-                // they return without marking the note as changed; any other Ctrl combination,
-                // such as Ctrl+V or Ctrl+X, falls through and does mark it.
-                if (e.KeyValue == 17)
+                // Ctrl alone, Ctrl+C and Ctrl+A leave the text unchanged, so they return without
+                // marking the note as changed; any other Ctrl combination, such as Ctrl+V or
+                // Ctrl+X, falls through and does mark it.
+                if (e.KeyCode == Keys.ControlKey)
                 {
                     //ctrl
                     return;
                 }
-                else if (e.KeyValue == 67)
+                else if (e.KeyCode == Keys.C)
                 {
                     //copy
                     return;
                 }
-                else if (e.KeyValue == 65)
+                else if (e.KeyCode == Keys.A)
                 {
                     //select all
                     noteOutput.SelectAll();
@@ -513,7 +512,7 @@ namespace NixManager
         {
             if (e.Control)
             {
-                if (e.KeyValue == 65)
+                if (e.KeyCode == Keys.A)
                 {
                     Util.LV_SelectAll(serverList);
                 }
@@ -534,7 +533,7 @@ namespace NixManager
         {
             if (e.Control)
             {
-                if (e.KeyValue == 65)
+                if (e.KeyCode == Keys.A)
                 {
                     this.consoleOutput.SelectAll();
                 }
