@@ -18,10 +18,10 @@ namespace NixManager
     // The thread of the latest Run or Ping; one that Stop left behind ends without output.
     private volatile Thread runThread;
 
-    public ConsolePanel(mainForm form, TextBox rtf)
+    public ConsolePanel(mainForm form, TextBox output)
     {
       parent = form;
-      textBox = rtf;
+      textBox = output;
       maxReadCount = Defs.max_comm_read_count_console;
     }
     public void SetIP(string ipaddr)

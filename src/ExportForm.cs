@@ -269,10 +269,9 @@ namespace NixManager
             note = parent.dataAccess.LoadNoteFile(ip);
             
 
-            string txt = "";
             // The order must match the header: row number, IP address, type, classification,
             // hostname, version, CPU, memory, disk, network, note.
-            txt = MakeCSVItem(row.ToString())+","+MakeCSVItem(svr.ip)+","+MakeCSVItem(svr.type)+","+MakeCSVItem(svr.class1)+","+MakeCSVItem(svr.hostname)+","+MakeCSVItem(svr.version)+","
+            string txt = MakeCSVItem(row.ToString())+","+MakeCSVItem(svr.ip)+","+MakeCSVItem(svr.type)+","+MakeCSVItem(svr.class1)+","+MakeCSVItem(svr.hostname)+","+MakeCSVItem(svr.version)+","
                 +MakeCSVItem(cpu)+","+MakeCSVItem(memory)+","+MakeCSVItem(disk)+","+MakeCSVItem(network)+","+MakeCSVItem(note);
             stream.WriteLine(txt);
         }

@@ -10,10 +10,10 @@ namespace NixManager
     private bool contentChanged = false;
     private mainForm parent;
 
-    public NotePanel(mainForm form, TextBox rtf)
+    public NotePanel(mainForm form, TextBox output)
     {
       parent = form;
-      textBox = rtf;
+      textBox = output;
     }
     public void ParentDies()
     {
@@ -68,8 +68,7 @@ namespace NixManager
         return;
       }
 
-      string content = "";
-      content = parent.dataAccess.LoadNoteFile(selectedIP);
+      string content = parent.dataAccess.LoadNoteFile(selectedIP);
       if (!String.IsNullOrEmpty(content))
       {
         textBox.Text = content;
